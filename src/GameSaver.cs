@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using UnityEngine;
 
 [Serializable]
@@ -1101,4 +1102,293 @@ public class SaveClass : MonoBehaviour
 
 
 
+}
+
+/// <summary>
+/// The player's progress as the scripts read and write it. SaveGameData writes it through a LvlData
+/// to one file in the save folder; LoadGameData reads it back.
+/// </summary>
+public class GameSaver
+{
+ public int CoinCount;
+ public int ScoreCount;
+ public int maxLvl;
+ public int lvl;
+ public string user;
+ public string id;
+ public bool first;
+ public bool mute;
+ public int btnjoinInsta;
+ public int btnjoinTelegram;
+ public int btnShareGame;
+ public bool nazar;
+ public int nazarNumber;
+ public int pishnahadVizhe;
+ public int countOfDoublePrize;
+ public int giftCode;
+ public int scoreDaily;
+ public int scoreWeekly;
+ public DateTime startOfWeek;
+ public DateTime dateOfToday;
+ public bool getPrizeFirstCoinFinish;
+ public bool isMainHelpSeen;
+ public bool isLvlHelpSeen;
+ public bool isCoreHelpSeen;
+ public bool isCoinHelpSeen;
+ public bool isTimeHelpSeen;
+ public bool isReloadHelpSeen;
+ public bool isRankingHelpSeen;
+ public bool isHarfVideoHelpSeen;
+ public bool isDoubleVideoHelpSeen;
+ public bool isUserSeenVideoHarf;
+ public bool isUserPurchase;
+ public int countOfCoin;
+ public int offerPrice;
+ public int realPrice;
+ public int storeText1500;
+ public int storeText10000;
+ public int storeText25000;
+ public int storeText70000;
+ public int storeText200000;
+ public int takhfifTag1500;
+ public int takhfifTag10000;
+ public int takhfifTag25000;
+ public int takhfifTag70000;
+ public int takhfifTag200000;
+ public int offStatus;
+ public int PanelStatus;
+ public string telegramLink;
+ public string instagramLink;
+ public string Picture;
+ public string PictureLink;
+ public string finishTime;
+ public int countEach4Lvl;
+ public int coinOfHazfHorof;
+ public int coinOfKalame;
+ public int coinOfSarNakh;
+ public int coinOfHarf;
+ public bool canShowAd;
+ public int takhfifStore;
+ public bool isInstallMrMokh;
+ public bool isInstallMrMokhFirstTime;
+ public bool isInstallMrMokhFirstTimeTrue;
+ public bool isMusicPlay;
+ public bool isTimeDeactiveForEver;
+ public int countCoinOfServerEach4Lvl;
+ public bool isAppInstallLocallAd;
+ public int stepOfGetFreeCoin;
+ public long chornometrTimeRemain;
+ public int countOfCoinFreeChest1;
+ public int countOfCoinFreeChest2;
+ public int countOfCoinFreeChest3;
+ public int countOfCoinFreeChest4;
+ public int countOfCoinFreeChest5;
+ public int countOfCoinFreeChest6;
+ public int countOfCoinFreeChest7;
+ public int countOfCoinFreeChest8;
+ public int countOfCoinFreeChest9;
+ public int CoinCountEachLvl;
+
+ static string SavePath => Path.Combine(FileCorrection.persistentDataPath, "GameSave.xml");
+
+ /// <summary>
+ /// Reads the save, or starts a new one; on a new day the daily score starts again from 0, and
+ /// a week after its start the weekly one.
+ /// </summary>
+ public void InitializeGame()
+ {
+  if (File.Exists(SavePath))
+  {
+   LoadGameData();
+  }
+  else
+  {
+   first = true;
+   user = string.Empty;
+   id = string.Empty;
+  }
+  if (dateOfToday != DateTime.Today)
+  {
+   dateOfToday = DateTime.Today;
+   scoreDaily = 0;
+  }
+  if ((DateTime.Today - startOfWeek).Days > 6)
+  {
+   startOfWeek = DateTime.Today;
+   scoreWeekly = 0;
+  }
+  SaveGameData();
+ }
+
+ public void SaveGameData()
+ {
+  LvlData data = new LvlData();
+  data.SetCoinCount(CoinCount);
+  data.SetScoreCount(ScoreCount);
+  data.SetMaxLvl(maxLvl);
+  data.Setlvl(lvl);
+  data.SetUser(user);
+  data.SetId(id);
+  data.Setfirst(first);
+  data.SetMute(mute);
+  data.SetBtnJoinInsta(btnjoinInsta);
+  data.SetBtnJoinTelegram(btnjoinTelegram);
+  data.SetBtnShareGame(btnShareGame);
+  data.SetNazar(nazar);
+  data.SetNazarNumber(nazarNumber);
+  data.SetPishnahadVizhe(pishnahadVizhe);
+  data.SetCountOfDoublePrize(countOfDoublePrize);
+  data.SetGiftCode(giftCode);
+  data.SetScoreDaily(scoreDaily);
+  data.SetScoreWeekly(scoreWeekly);
+  data.SetStartOfWeek(startOfWeek);
+  data.SetDateOfToday(dateOfToday);
+  data.SetGetPrizeFirstCoinFinish(getPrizeFirstCoinFinish);
+  data.SetIsMainHelpSeen(isMainHelpSeen);
+  data.SetIsLvlHelpSeen(isLvlHelpSeen);
+  data.SetIsCoreHelpSeen(isCoreHelpSeen);
+  data.SetIsCoinHelpSeen(isCoinHelpSeen);
+  data.SetIsTimeHelpSeen(isTimeHelpSeen);
+  data.SetIsReloadHelpSeen(isReloadHelpSeen);
+  data.SetIsRankingHelpSeen(isRankingHelpSeen);
+  data.SetIsHarfVideoHelpSeen(isHarfVideoHelpSeen);
+  data.SetIsDoubleVideoHelpSeen(isDoubleVideoHelpSeen);
+  data.SetIsUserSeenVideoHarf(isUserSeenVideoHarf);
+  data.SetIsUserPurchase(isUserPurchase);
+  data.SetCountOfCoin(countOfCoin);
+  data.SetOfferPrice(offerPrice);
+  data.SetRealPrice(realPrice);
+  data.SetStoreText1500(storeText1500);
+  data.SetStoreText10000(storeText10000);
+  data.SetStoreText25000(storeText25000);
+  data.SetStoreText70000(storeText70000);
+  data.SetStoreText200000(storeText200000);
+  data.SetTakhfifTag1500(takhfifTag1500);
+  data.SetTakhfifTag10000(takhfifTag10000);
+  data.SetTakhfifTag25000(takhfifTag25000);
+  data.SetTakhfifTag70000(takhfifTag70000);
+  data.SetTakhfifTag200000(takhfifTag200000);
+  data.SetOffStatus(offStatus);
+  data.SetPanelStatus(PanelStatus);
+  data.SetTelegramLink(telegramLink);
+  data.SetInstagramLink(instagramLink);
+  data.SetPicture(Picture);
+  data.SetPictureLink(PictureLink);
+  data.SetFinishTime(finishTime);
+  data.SetCountEach4Lvl(countEach4Lvl);
+  data.SetCoinOfHazfHorof(coinOfHazfHorof);
+  data.SetCoinOfKalame(coinOfKalame);
+  data.SetCoinOfSarNakh(coinOfSarNakh);
+  data.SetCoinOfHarf(coinOfHarf);
+  data.SetCanShowAd(canShowAd);
+  data.SetTakhfifStore(takhfifStore);
+  data.SetIsInstallMrMokh(isInstallMrMokh);
+  data.SetIsInstallMrMokhFirstTime(isInstallMrMokhFirstTime);
+  data.SetIsInstallMrMokhFirstTimeTrue(isInstallMrMokhFirstTimeTrue);
+  data.SetIsMusicPlay(isMusicPlay);
+  data.SetIsTimeDeactiveForEver(isTimeDeactiveForEver);
+  data.SetCountCoinOfServerEach4Lvl(countCoinOfServerEach4Lvl);
+  data.SetIsAppInstallLocallAd(isAppInstallLocallAd);
+  data.SetStepOfGetFreeCoin(stepOfGetFreeCoin);
+  data.SetChornometrTimeRemain(chornometrTimeRemain);
+  data.SetcountOfCoinFreeChest1(countOfCoinFreeChest1);
+  data.SetcountOfCoinFreeChest2(countOfCoinFreeChest2);
+  data.SetcountOfCoinFreeChest3(countOfCoinFreeChest3);
+  data.SetcountOfCoinFreeChest4(countOfCoinFreeChest4);
+  data.SetcountOfCoinFreeChest5(countOfCoinFreeChest5);
+  data.SetcountOfCoinFreeChest6(countOfCoinFreeChest6);
+  data.SetcountOfCoinFreeChest7(countOfCoinFreeChest7);
+  data.SetcountOfCoinFreeChest8(countOfCoinFreeChest8);
+  data.SetcountOfCoinFreeChest9(countOfCoinFreeChest9);
+  using (FileStream file = File.Create(SavePath))
+  {
+   new DataContractSerializer(typeof(LvlData)).WriteObject(file, data);
+  }
+ }
+
+ public void LoadGameData()
+ {
+  LvlData data;
+  using (FileStream file = File.OpenRead(SavePath))
+  {
+   data = (LvlData)new DataContractSerializer(typeof(LvlData)).ReadObject(file);
+  }
+  CoinCount = data.GetCoinCount();
+  ScoreCount = data.GetScoreCount();
+  maxLvl = data.GetMaxLvl();
+  lvl = data.Getlvl();
+  user = data.GetUser();
+  id = data.GetId();
+  first = data.Getfirst();
+  mute = data.GetMute();
+  btnjoinInsta = data.GetBtnJoinInsta();
+  btnjoinTelegram = data.GetBtnJoinTelegram();
+  btnShareGame = data.GetBtnShareGame();
+  nazar = data.GetNazar();
+  nazarNumber = data.GetNazarNumber();
+  pishnahadVizhe = data.GetPishnahadVizhe();
+  countOfDoublePrize = data.GetCountOfDoublePrize();
+  giftCode = data.GetGiftCode();
+  scoreDaily = data.GetScoreDaily();
+  scoreWeekly = data.GetScoreWeekly();
+  startOfWeek = data.GetStartOfWeek();
+  dateOfToday = data.GetDateOfToday();
+  getPrizeFirstCoinFinish = data.GetGetPrizeFirstCoinFinish();
+  isMainHelpSeen = data.GetIsMainHelpSeen();
+  isLvlHelpSeen = data.GetIsLvlHelpSeen();
+  isCoreHelpSeen = data.GetIsCoreHelpSeen();
+  isCoinHelpSeen = data.GetIsCoinHelpSeen();
+  isTimeHelpSeen = data.GetIsTimeHelpSeen();
+  isReloadHelpSeen = data.GetIsReloadHelpSeen();
+  isRankingHelpSeen = data.GetIsRankingHelpSeen();
+  isHarfVideoHelpSeen = data.GetIsHarfVideoHelpSeen();
+  isDoubleVideoHelpSeen = data.GetIsDoubleVideoHelpSeen();
+  isUserSeenVideoHarf = data.GetIsUserSeenVideoHarf();
+  isUserPurchase = data.GetIsUserPurchase();
+  countOfCoin = data.GetCountOfCoin();
+  offerPrice = data.GetOfferPrice();
+  realPrice = data.GetRealPrice();
+  storeText1500 = data.GetStoreText1500();
+  storeText10000 = data.GetStoreText10000();
+  storeText25000 = data.GetStoreText25000();
+  storeText70000 = data.GetStoreText70000();
+  storeText200000 = data.GetStoreText200000();
+  takhfifTag1500 = data.GetTakhfifTag1500();
+  takhfifTag10000 = data.GetTakhfifTag10000();
+  takhfifTag25000 = data.GetTakhfifTag25000();
+  takhfifTag70000 = data.GetTakhfifTag70000();
+  takhfifTag200000 = data.GetTakhfifTag200000();
+  offStatus = data.GetOffStatus();
+  PanelStatus = data.GetPanelStatus();
+  telegramLink = data.GetTelegramLink();
+  instagramLink = data.GetInstagramLink();
+  Picture = data.GetPicture();
+  PictureLink = data.GetPictureLink();
+  finishTime = data.GetFinishTime();
+  countEach4Lvl = data.GetCountEach4Lvl();
+  coinOfHazfHorof = data.GetCoinOfHazfHorof();
+  coinOfKalame = data.GetCoinOfKalame();
+  coinOfSarNakh = data.GetCoinOfSarNakh();
+  coinOfHarf = data.GetCoinOfHarf();
+  canShowAd = data.GetCanShowAd();
+  takhfifStore = data.GetTakhfifStore();
+  isInstallMrMokh = data.GetIsInstallMrMokh();
+  isInstallMrMokhFirstTime = data.GetIsInstallMrMokhFirstTime();
+  isInstallMrMokhFirstTimeTrue = data.GetIsInstallMrMokhFirstTimeTrue();
+  isMusicPlay = data.GetIsMusicPlay();
+  isTimeDeactiveForEver = data.GetIsTimeDeactiveForEver();
+  countCoinOfServerEach4Lvl = data.GetCountCoinOfServerEach4Lvl();
+  isAppInstallLocallAd = data.GetIsAppInstallLocallAd();
+  stepOfGetFreeCoin = data.GetStepOfGetFreeCoin();
+  chornometrTimeRemain = data.GetChornometrTimeRemain();
+  countOfCoinFreeChest1 = data.GetcountOfCoinFreeChest1();
+  countOfCoinFreeChest2 = data.GetcountOfCoinFreeChest2();
+  countOfCoinFreeChest3 = data.GetcountOfCoinFreeChest3();
+  countOfCoinFreeChest4 = data.GetcountOfCoinFreeChest4();
+  countOfCoinFreeChest5 = data.GetcountOfCoinFreeChest5();
+  countOfCoinFreeChest6 = data.GetcountOfCoinFreeChest6();
+  countOfCoinFreeChest7 = data.GetcountOfCoinFreeChest7();
+  countOfCoinFreeChest8 = data.GetcountOfCoinFreeChest8();
+  countOfCoinFreeChest9 = data.GetcountOfCoinFreeChest9();
+ }
 }

@@ -1,4 +1,4 @@
-using LitJSON;
+using LitJson;
 using UnityEngine;
 using UnityEngine.UI;
 
