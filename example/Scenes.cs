@@ -49,6 +49,9 @@ public static class Scenes
         scene.Insert(0, camera);
         createLvl map = Get<createLvl>(scene);
         map.btnMonth = Many<Button>("btnMonth", 56);
+        // Seasons start locked.
+        foreach (Button button in map.btnMonth)
+            button.interactable = false;
         map.animBtnMonth = Many<Animator>("animBtnMonth", 56);
         map.imgMonth = Many<Image>("imgMonth", 56);
         map.arrayLevelNum = levelTiers;

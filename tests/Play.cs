@@ -81,6 +81,7 @@ public abstract class Play
             change?.Invoke(s);
         });
         PlayerPrefs.SetInt("help", 1);
+        PlayerPrefs.SetInt("maxlvl", Saved().maxLvl);
         Run("load Core", "wait 0.1");
         return Get<Grid>();
     }
