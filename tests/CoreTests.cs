@@ -5,8 +5,6 @@ using Xunit;
 
 public class CoreTests : Play
 {
-    static string Row(Grid grid, int row) => string.Concat(Enumerable.Range(0, 10).Select(j => grid.Tt[row, j].text)).Trim();
-
     [Fact]
     public void TheTimeLeftOnATimedLevelIsAddedToTheScores()
     {

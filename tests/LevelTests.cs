@@ -4,8 +4,6 @@ using Xunit;
 
 public class LevelTests : Play
 {
-    static string Row(Grid grid, int row) => string.Concat(Enumerable.Range(0, 10).Select(j => grid.Tt[row, j].text)).Trim();
-
     [Fact]
     public void DraggingTheAnswerWinsTheLevel()
     {

@@ -102,6 +102,9 @@ public abstract class Play
         return log.ToString();
     }
 
+    /// <summary>The letters shown in an answer row.</summary>
+    protected static string Row(Grid grid, int row) => string.Concat(Enumerable.Range(0, 10).Select(j => grid.Tt[row, j].text)).Trim();
+
     /// <summary>Drags across the tiles that spell the word, by screen points the game maps to them.</summary>
     protected static void Drag(string word)
     {
