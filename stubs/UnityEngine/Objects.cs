@@ -16,8 +16,6 @@ namespace UnityEngine
         {
             if (obj is GameObject go)
                 Player.Destroy(go);
-            else if (obj is Component component)
-                component.gameObject.components.Remove(component);
         }
 
         public static void DontDestroyOnLoad(Object obj)
@@ -29,20 +27,20 @@ namespace UnityEngine
         /// <summary>A copy of the GameObject with its components' field values.</summary>
         public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject source = (original as GameObject) ?? (original as Component).gameObject;
+            GameObject source = original as GameObject;
             GameObject copy = new GameObject(source.name + "(Clone)");
             copy.activeSelf = source.activeSelf;
             copy.transform.position = source.transform.position;
             foreach (Component component in source.components.Where(c => !(c is Transform)))
             {
-                Component clone = copy.AddComponent(component.GetType(), c =>
+                copy.AddComponent(component.GetType(), c =>
                 {
                     for (Type type = component.GetType(); type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component); type = type.BaseType)
                         foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                             field.SetValue(c, field.GetValue(component));
                 });
             }
-            return original is GameObject ? copy as T : copy.components.First(c => c.GetType() == original.GetType()) as T;
+            return copy as T;
         }
     }
 

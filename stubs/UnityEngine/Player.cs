@@ -32,9 +32,11 @@ namespace UnityEngine
 
         public static void RegisterScene(string name, Action build) => scenes[name] = build;
 
-        /// <summary>Forgets every object and coroutine, for a new run in the same process.</summary>
+        /// <summary>Destroys every object, as on quitting, for a new run in the same process.</summary>
         public static void Reset()
         {
+            foreach (GameObject go in objects.Where(go => go.transform.parent == null).ToList())
+                DestroyNow(go);
             objects.Clear();
             routines.Clear();
             destroyed.Clear();

@@ -67,7 +67,7 @@ namespace UnityEngine
         public static void Log(object message) => Console.WriteLine(message);
     }
 
-    public enum KeyCode { None, Escape, Return, Space }
+    public enum KeyCode { None, Escape }
 
     /// <summary>Keys and the mouse as the host sets them for a frame.</summary>
     public static class Input
@@ -98,9 +98,9 @@ namespace UnityEngine
         public static int sleepTimeout;
     }
 
-    public enum RuntimePlatform { WindowsEditor, Android }
+    public enum RuntimePlatform { Android }
 
-    public enum TextAnchor { UpperLeft, MiddleCenter }
+    public enum TextAnchor { MiddleCenter }
 
     public static class Application
     {
