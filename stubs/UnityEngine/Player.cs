@@ -147,7 +147,7 @@ namespace UnityEngine
         }
 
         internal static void StopRoutines(MonoBehaviour owner, string name) =>
-            routines.RemoveAll(r => r.owner == owner && (name == null || r.name == name));
+            routines.RemoveAll(r => r.owner == owner && r.name == name);
 
         internal static void StopRoutines(GameObject go) =>
             routines.RemoveAll(r => r.owner.gameObject == go || !r.owner.gameObject.activeInHierarchy);
@@ -220,7 +220,7 @@ namespace UnityEngine
         internal static void Load(AsyncOperation load) => loads.Add(load);
 
         /// <summary>Calls a message method, public or private; an exception is logged and play goes on.</summary>
-        public static void Call(MonoBehaviour behaviour, string message)
+        static void Call(MonoBehaviour behaviour, string message)
         {
             MethodInfo method = behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             if (method == null)
