@@ -169,8 +169,9 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        public string state;
-        public void Play(string stateName) => state = stateName;
+        public void Play(string stateName)
+        {
+        }
     }
 
     public class AudioClip : Object
