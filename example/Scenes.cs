@@ -14,6 +14,11 @@ public static class Scenes
 {
     static readonly int[] levelTiers = { 0, 20, 50, 100, 150, 200, 250, 300, 350, 400 };
     static readonly int[] tierCoins = { 10, 15, 20, 25, 30, 35, 40, 45, 50 };
+    // What the scenes show from the start and the scripts only hide: the helps' first pages, the
+    // three clues, the join and install buttons and the map's entry panel.
+    static readonly string[] shownFromStart = { "MainSecneHelp.step1", "MainSecneHelp.box", "CoreHelp.step1", "CoreHelp.helpBoxUp",
+        "Grid.step1", "Grid.panelQuestionThird1", "Grid.panelQuestionThird2", "Grid.panelQuestionThird3", "FreeCoinScript.btnInsta",
+        "FreeCoinScript.btnTelegram", "FreeCoinScript.btnShare", "CheckInstallMrMokh.mrMokhInstall", "BackToMainLvl.panelAnimEnter" };
 
     public static void Register()
     {
@@ -36,6 +41,18 @@ public static class Scenes
         FreeChestCoin chest = Get<FreeChestCoin>(scene);
         chest.chornoTime = new long[] { 0, 30, 60, 120, 300, 600, 900, 1200, 1800, 3600 };
         chest.numberOfStepDoubleVideo = new[] { 2, 4, 5, 6, 8, 9 };
+        // The rankings' panels: one object each, for the button and the boards that name it.
+        RankingBtn rankingBtn = Get<RankingBtn>(scene);
+        Ranking total = Get<Ranking>(scene);
+        RankingDaily daily = Get<RankingDaily>(scene);
+        RankingWeekly weekly = Get<RankingWeekly>(scene);
+        rankingBtn.waitPanel = total.WaitPanel = daily.WaitPanel = weekly.WaitPanel = Panel("WaitPanel", false);
+        total.NoInternet = daily.NoInternet = weekly.NoInternet = Panel("NoInternet", false);
+        rankingBtn.panelRanking = total.rankingPanel = Panel("panelRanking", false);
+        rankingBtn.panelEnterName = total.enterName = Panel("panelEnterName", false);
+        // The name field shows what is typed in its text component, which ConvetToPer converts.
+        rankingBtn.UserNameTxt = new GameObject("UserNameTxt").AddComponent<InputField>();
+        rankingBtn.UserNameTxt.textComponent = Get<ConvetToPer>(scene).t1 = Label("UserNameText", "");
         Wire(scene);
     }
 
@@ -100,6 +117,17 @@ public static class Scenes
         wordGame.coinTxt = grid.Coin = Label("Coin", "0");
         wordGame.scoreTxt = grid.score = Label("score", "0");
         wordGame.chornometer = Get<TimeForLvl>(scene).chornometer = Label("chornometer", "");
+        // The tutorial's objects at its word step, one each for WordGame and CoreHelp.
+        CoreHelp help = Get<CoreHelp>(scene);
+        foreach (string name in new[] { "step5", "step6", "handSalam", "tebgheOlgo", "fadeHalf", "fadeHalfUP", "fadeCompelete" })
+        {
+            GameObject shared = Panel(name, false);
+            Set(wordGame, name, shared);
+            Set(help, name, shared);
+        }
+        wordGame.nextBtn = help.nextBtnLVL = Panel("nextBtnLVL", false);
+        help.panelLocalAd = grid.panelLocalAd = Panel("panelLocalAd", false);
+        Get<EnterCore>(scene).panelBackToLvl = grid.panelBackToMain = Panel("panelBackToMain", false);
         Wire(scene);
     }
 
@@ -118,8 +146,8 @@ public static class Scenes
 
     /// <summary>
     /// Fills each empty serialized field as the inspector would: a string is empty; an engine object
-    /// is the scene's component of that type, else a new GameObject named after the field (inactive
-    /// when the field is a GameObject) carrying it.
+    /// is the scene's component of that type, else a new GameObject named after the field (for a
+    /// GameObject field, inactive unless the scene shows it from the start) carrying it.
     /// </summary>
     static void Wire(List<Component> scene)
     {
@@ -132,6 +160,8 @@ public static class Scenes
                 Type type = field.FieldType;
                 if (type == typeof(string))
                     field.SetValue(component, "");
+                else if (type == typeof(GameObject))
+                    field.SetValue(component, Panel(field.Name, shownFromStart.Contains(component.GetType().Name + "." + field.Name)));
                 else if (typeof(UnityEngine.Object).IsAssignableFrom(type))
                     field.SetValue(component, scene.FirstOrDefault(type.IsInstanceOfType) ?? New(type, field.Name));
             }
@@ -140,11 +170,7 @@ public static class Scenes
     static UnityEngine.Object New(Type type, string name)
     {
         if (type == typeof(GameObject))
-        {
-            GameObject go = new GameObject(name);
-            go.SetActive(false);
-            return go;
-        }
+            return Panel(name, false);
         if (type == typeof(Transform))
             return new GameObject(name).transform;
         if (typeof(Component).IsAssignableFrom(type))
@@ -152,6 +178,13 @@ public static class Scenes
         UnityEngine.Object asset = (UnityEngine.Object)Activator.CreateInstance(type);
         asset.name = name;
         return asset;
+    }
+
+    static GameObject Panel(string name, bool shown)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(shown);
+        return go;
     }
 
     static T[] Many<T>(string name, int count) where T : UnityEngine.Object =>

@@ -1079,6 +1079,7 @@ public class Grid : MonoBehaviour
 
         BuildSuffledIndexes ();
 
+        wordData.dictionary.Clear ();
         BuildGrid ();
 
         wordGame.WinIsTrue = false;
@@ -1668,8 +1669,8 @@ public class Grid : MonoBehaviour
             // throws if the file has fewer levels or that word is shorter than three letters.
             Debug.Log ("ttwordC " + tWords [305] [0] [2]);
             // Dictionary.Add throws on a duplicate key, so two identical answers in one level fail
-            // here. The dictionary must be cleared before each build, which next and the finish
-            // paths do.
+            // here. The dictionary must be cleared before each build, which next, reload and the
+            // finish paths do.
             wordData.dictionary.Add (word, new List<string> ());
             wordData.dictionary [word].Add (trim (tWords [lvl] [i].TrimEnd ()));
         }
@@ -1700,9 +1701,7 @@ public class Grid : MonoBehaviour
             { gOAnswerThird2 [0], gOAnswerThird2 [1], gOAnswerThird2 [2], gOAnswerThird2 [3], gOAnswerThird2 [4], gOAnswerThird2 [5], gOAnswerThird2 [6], gOAnswerThird2 [7], gOAnswerThird2 [8], gOAnswerThird2 [9] }, 
             { gOAnswerThird3 [0], gOAnswerThird3 [1], gOAnswerThird3 [2], gOAnswerThird3 [3], gOAnswerThird3 [4], gOAnswerThird3 [5], gOAnswerThird3 [6], gOAnswerThird3 [7], gOAnswerThird3 [8], gOAnswerThird3 [9] } };
 
-        // Only rows 0 to 2 are cleared here. Rows 3 to 5 are cleared in reload, which walks the
-        // whole table.
-        for (int i = 0; i < 3; i++) {
+        for (int i = 0; i < Tt.GetLength (0); i++) {
             for (int j = 0; j < 10; j++) {
                 Tt [i, j].text = String.Empty;
             }

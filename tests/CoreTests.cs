@@ -52,6 +52,7 @@ public class CoreTests : Play
     public void AThreeClueLevelIsWonAndTheWordHintFillsTheChosenClue()
     {
         Grid grid = Level(351, s => { s.CoinCount = 1000; s.coinOfKalame = 200; });
+        Assert.True(grid.panelQuestionThird1.activeSelf && grid.panelQuestionThird2.activeSelf && grid.panelQuestionThird3.activeSelf);
         Run("click QuestionThirdController.BtnQuestion 1");
         Assert.Equal((false, true), (grid.panelQuestionThird1.activeSelf, grid.panelQuestionThird2.activeSelf));
         Run("click Grid.method 3", "wait 1");
@@ -67,6 +68,8 @@ public class CoreTests : Play
         foreach (string word in grid.tWords[350])
             Drag(word);
         Assert.Equal(351, Saved().maxLvl);
+        Run("wait 1", "click Grid.next");
+        Assert.Equal("", string.Concat(Enumerable.Range(3, 3).Select(row => Row(grid, row))));
     }
 
     [Fact]
@@ -75,11 +78,19 @@ public class CoreTests : Play
         Save(s => { });
         Run("load Core");
         CoreHelp help = Get<CoreHelp>();
-        Assert.True(help.HelpPanel.activeSelf);
+        Assert.True(help.HelpPanel.activeSelf && help.step1.activeSelf);
         Run("wait 4.1");
         Assert.True(help.nextBtn.activeSelf);
-        for (int step = 0; step < 11; step++)
-            Run("click CoreHelp.deActiveBtn", "wait 8");
+        for (int step = 0; step < 4; step++)
+            Run("click CoreHelp.deActiveBtn", "wait 3.1");
+        Assert.True(help.step5.activeSelf && help.handSalam.activeSelf);
+        Drag(Get<Grid>().tWords[0][0]);
+        Run("wait 2");
+        Assert.Equal((false, false, true, true), (help.step5.activeSelf, help.handSalam.activeSelf, help.step6.activeSelf, help.nextBtnLVL.activeSelf));
+        Run("click CoreHelp.deActiveBtn");
+        Assert.Equal((false, true, false), (help.step6.activeSelf, help.step7.activeSelf, help.nextBtnLVL.activeSelf));
+        for (int step = 5; step < 11; step++)
+            Run("wait 8", "click CoreHelp.deActiveBtn");
         Assert.False(help.HelpPanel.activeSelf);
         Assert.True(Saved().isCoreHelpSeen);
         Run("load Core");
@@ -103,6 +114,8 @@ public class CoreTests : Play
         Assert.False(Get<EnterCore>().panelBackToLvl.activeSelf);
         Run("key Escape");
         Assert.True(Get<EnterCore>().panelBackToLvl.activeSelf);
+        Run("click Grid.closePanelBackToMain");
+        Assert.False(Get<EnterCore>().panelBackToLvl.activeSelf);
     }
 
     [Fact]

@@ -53,18 +53,21 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void ReloadBringsBackTheTilesAndEmptyRows()
+    public void AWonLevelIsReloadedAndWonAgain()
     {
-        Grid grid = Level(100);
-        Drag(grid.tWords[99][0]);
-        Run("wait 1");
-        Assert.Equal(grid.tWords[99][0], Row(grid, 1));
-        Run("click Grid.reload", "wait 0.1");
-        Assert.Equal("", Row(grid, 1));
+        Grid grid = Level(1);
+        Drag(grid.tWords[0][0]);
+        Run("wait 2");
+        Assert.True(Get<WordGame>().WinIsTrue);
+        string log = Log(() => Run("click Grid.reload", "wait 0.1"));
+        Assert.DoesNotContain("Exception", log);
+        Assert.False(Get<WordGame>().WinIsTrue);
+        Assert.Equal("", Row(grid, 0));
         Assert.Equal(16, grid.tiles.Count(t => t.gameObject.activeSelf));
-        Drag(grid.tWords[99][0]);
-        Run("wait 1");
-        Assert.Equal(grid.tWords[99][0], Row(grid, 1));
+        Drag(grid.tWords[0][0]);
+        Run("wait 2");
+        Assert.Equal(grid.tWords[0][0], Row(grid, 0));
+        Assert.True(Get<WordGame>().WinIsTrue);
     }
 
     static Grid WithCoins(int coins) => Level(1, s => { s.CoinCount = coins; s.coinOfHarf = 50; s.coinOfKalame = 200; s.coinOfSarNakh = 150; s.coinOfHazfHorof = 100; });

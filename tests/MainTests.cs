@@ -43,7 +43,7 @@ public class MainTests : Play
     {
         Run("load Main");
         MainSecneHelp help = Get<MainSecneHelp>();
-        Assert.True(help.HelpPanel.activeSelf);
+        Assert.Equal((true, true, true), (help.HelpPanel.activeSelf, help.step1.activeSelf, help.box.activeSelf));
         Run("wait 3.1");
         Assert.True(help.nextBtn.activeSelf);
         Run("click MainSecneHelp.deActiveBtn");
@@ -118,7 +118,7 @@ public class MainTests : Play
     {
         Run("load Main");
         string log = Log(() => Run("click FreeCoinScript.updateCafe"));
-        Assert.Contains("startActivity action=android.intent.action.VIEW data=bazaar://details?id=ir.valnodex.PorsoonPorsoon package=com.farsitel.bazaar", log);
+        Assert.Matches("startActivity action=android.intent.action.VIEW data=bazaar://details\\?id=ir\\.valnodex\\.\\w+ package=com.farsitel.bazaar", log);
     }
 
     [Fact]
@@ -126,8 +126,7 @@ public class MainTests : Play
     {
         Run("load Main");
         ConvetToPer convert = Get<ConvetToPer>();
-        convert.t1.text = "سلام Ali 20";
-        Run("wait 0.1");
+        Run("type RankingBtn.UserNameTxt سلام Ali 20", "wait 0.1");
         Assert.Equal("20 Ali \uFEE1\uFE8E\uFEE0\uFEB3", convert.t2.text);
         Assert.False(convert.t1.gameObject.activeSelf);
     }

@@ -7,7 +7,7 @@ public class ServerTests : Play
 {
     static void EnterName(string name)
     {
-        Run("wait 0.1", "type RankingBtn.UserNameTxt " + name, "click RankingBtn.checkUserNameAndEnterToRank", "wait 3");
+        Run("wait 0.1", "click RankingBtn.openRankingPanelCore", "type RankingBtn.UserNameTxt " + name, "click RankingBtn.checkUserNameAndEnterToRank", "wait 3");
     }
 
     /// <summary>Runs the test against a server of its own, so that its boards start empty.</summary>
@@ -58,6 +58,9 @@ public class ServerTests : Play
             Assert.Equal(("Sara", "30"), (Get<RankingDaily>().Rank1.text, Get<RankingDaily>().score1.text));
             Run("click RankingBtn.showRankingWeekly", "wait 3");
             Assert.Equal(("Sara", "60"), (Get<RankingWeekly>().Rank1.text, Get<RankingWeekly>().score1.text));
+            Assert.Equal((true, false), (Get<RankingBtn>().panelRanking.activeSelf, Get<RankingBtn>().waitPanel.activeSelf));
+            Run("click Ranking.closePanelErrorNet");
+            Assert.False(Get<RankingBtn>().panelRanking.activeSelf);
 
             Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N")));
             Player.Reset();
@@ -120,5 +123,9 @@ public class ServerTests : Play
         Run("load Main");
         EnterName("Sara");
         Assert.True(Get<Ranking>().NoInternet.activeSelf);
+        Run("click RankingBtn.showRankingDaily", "wait 3");
+        Assert.True(Get<RankingDaily>().NoInternet.activeSelf);
+        Run("click Ranking.closePanelErrorNet");
+        Assert.Equal((false, false), (Get<RankingBtn>().panelRanking.activeSelf, Get<RankingWeekly>().NoInternet.activeSelf));
     }
 }

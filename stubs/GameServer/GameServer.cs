@@ -79,13 +79,15 @@ public class GameServer
 
     string Answer(string path, Dictionary<string, string> form)
     {
-        const string root = "/moshtary/PorsoonPorsoon/";
+        // What follows the game's folder: /moshtary/FOLDER/PATH.
+        string[] parts = path.Split('/', 4);
+        path = parts.Length > 3 ? parts[3] : "";
         string Field(string name) => form.TryGetValue(name, out string value) ? value : "";
-        if (path == root + "version.txt")
+        if (path == "version.txt")
             return data["version"].ToString();
-        if (path == root + "changeData.php")
+        if (path == "changeData.php")
             return new JsonArray(data["config"].DeepClone()).ToJsonString();
-        if (path == root + "FreeCoin.php")
+        if (path == "FreeCoin.php")
         {
             string code = Field("giftCode");
             if (code == "")
@@ -93,9 +95,9 @@ public class GameServer
             JsonNode coins = data["giftCodes"][code];
             return coins == null ? "error" : new JsonArray(new JsonObject { ["giftCoinCount"] = coins.GetValue<int>() }).ToJsonString();
         }
-        if (!path.StartsWith(root + "Ranking/") || !path.EndsWith(".php"))
+        if (!path.StartsWith("Ranking/") || !path.EndsWith(".php"))
             return "OK";
-        string name = path.Substring(root.Length + 8, path.Length - root.Length - 12);
+        string name = path.Substring(8, path.Length - 12);
         string board = name.EndsWith("_Daily") ? "Daily" : name.EndsWith("_Weekly") ? "Weekly" : "Total";
         name = name.Replace("_Daily", "").Replace("_Weekly", "");
         if (!boards.TryGetValue(board, out List<Player> players))

@@ -1,5 +1,6 @@
 // Stand-in for the game engine's UI components (not the engine): labels, images, buttons and
-// input fields hold what the scripts set; the host types into fields and ends their edit.
+// input fields hold what the scripts set (a field shows its text in its text component); the host
+// types into fields and ends their edit.
 using System;
 using System.Collections.Generic;
 
@@ -36,7 +37,20 @@ namespace UnityEngine.UI
             }
         }
 
-        public string text = "";
+        string value = "";
+        public Text textComponent;
         public SubmitEvent onEndEdit = new SubmitEvent();
+
+        /// <summary>The field's text, shown in its text component whenever it is set.</summary>
+        public string text
+        {
+            get => value;
+            set
+            {
+                this.value = value;
+                if (textComponent != null)
+                    textComponent.text = value;
+            }
+        }
     }
 }
