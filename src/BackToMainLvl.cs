@@ -98,7 +98,7 @@ public class BackToMainLvl : MonoBehaviour {
 
     private void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             StartCoroutine(goToMain("Main"));
         }

@@ -49,13 +49,9 @@ public class CheckInstallMrMokh : MonoBehaviour
         else if (!saveClass.gamesaver.isInstallMrMokhFirstTime)
         {
             isInstall = IsAppInstalled("ir.valnodex");
-            // isInstallMrMokh keeps the panel from showing again; setting isInstallMrMokhFirstTime
-            // also hides the prompt from the next launch on.
+            // The panel shows until its reward is paid in closeInstallTabrik.
             if (isInstall && !saveClass.gamesaver.isInstallMrMokh)
             {
-                saveClass.gamesaver.isInstallMrMokhFirstTime = true;
-                saveClass.gamesaver.isInstallMrMokh = true;
-                saveClass.gamesaver.SaveGameData();
                 panelTabrikInstall.gameObject.SetActive(true);
             }
         }
@@ -118,6 +114,10 @@ public class CheckInstallMrMokh : MonoBehaviour
         Coin.text = PlayerPrefs.GetInt("coinCountInstall", 0).ToString();
         PlayerPrefs.SetInt("coinAddSaveInstall", 1000);
         saveClass.gamesaver.CoinCount += PlayerPrefs.GetInt("coinAddSaveInstall", 1000);
+        // isInstallMrMokh keeps the panel from showing again; isInstallMrMokhFirstTime also hides
+        // the prompt from the next launch on.
+        saveClass.gamesaver.isInstallMrMokhFirstTime = true;
+        saveClass.gamesaver.isInstallMrMokh = true;
         saveClass.gamesaver.SaveGameData();
     }
 }

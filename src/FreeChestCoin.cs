@@ -74,7 +74,8 @@ public class FreeChestCoin : MonoBehaviour {
 		deltaTime = saveClass.gamesaver.chornometrTimeRemain;
 		StartCoroutine("chorno");
 
-		int step = saveClass.gamesaver.stepOfGetFreeCoin;
+		// After the tenth chest the saved step is 10: a new round starts at the first chest.
+		int step = saveClass.gamesaver.stepOfGetFreeCoin % 10;
 		if (step == 0)
 		{
 			randomeCoin();

@@ -114,7 +114,7 @@ public class FreeCoinScript : MonoBehaviour
         WWW www = new WWW("http://203.0.113.10/moshtary/PorsoonPorsoon/FreeCoin.php", form);
         yield return www;
 
-        if (www.error == null)
+        if (www.error == null && !www.text.Equals("error"))
         {
             JsonData data = JsonMapper.ToObject(www.text);
             if (data.Count > 0)
@@ -135,13 +135,14 @@ public class FreeCoinScript : MonoBehaviour
         WWW www = new WWW("http://203.0.113.10/moshtary/PorsoonPorsoon/FreeCoin.php", form);
         yield return www;
         print("json is send: " + www.text);
-        if (www.error == null)
+        if (www.error == null && !www.text.Equals("error"))
         {
 
             JsonData data = JsonMapper.ToObject(www.text);
 
             if (int.Parse(data[0]["giftCoinCount"] + string.Empty) != 0)
             {
+                textDialogCoinNumber.text = string.Empty + data[0]["giftCoinCount"];
                 PanelWait.gameObject.SetActive(false);
                 saveClass.gamesaver.LoadGameData();
                 textDialogFalseAddGift.gameObject.SetActive(false);
@@ -245,7 +246,7 @@ public class FreeCoinScript : MonoBehaviour
         WWW www = new WWW("http://203.0.113.10/moshtary/PorsoonPorsoon/version.txt");
         yield return www;
 
-        if (System.Convert.ToInt32(www.text.Trim()) > saveClass.intVersion)
+        if (www.error == null && System.Convert.ToInt32(www.text.Trim()) > saveClass.intVersion)
         {
             print("true");
             updateBtn.interactable = true;

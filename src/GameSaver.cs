@@ -75,7 +75,7 @@ public class LvlData
  private int countOfScoreRecovery;
  private string email;
  private string password;
- private int phoneNumber;
+ private string phoneNumber;
  private int countSeenSarnakh;
  private int countEach4Lvl;
  private bool isChornometrStart;
@@ -539,11 +539,11 @@ public class LvlData
  {
   return password ;
  }
- public void SetPhoneNumber (int phoneNumber)
+ public void SetPhoneNumber (string phoneNumber)
  {
   this.phoneNumber = phoneNumber ;
  }
- public int GetPhoneNumber ()
+ public string GetPhoneNumber ()
  {
   return phoneNumber ;
  }
@@ -1087,7 +1087,7 @@ public class SaveClass : MonoBehaviour
    string persistentPath = System.IO.Path.Combine(FileCorrection.persistentDataPath, "Omomi1.txt");
   
    try {
-    System.IO.File.Move( persistentPath, persistentPath1 );
+    System.IO.File.Move( persistentPath, persistentPath1, true );
    }
    catch ( System.Exception e ) {
     Debug.Log( string.Format( "The process failed: {0}", e.ToString() ) );

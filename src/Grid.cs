@@ -1494,12 +1494,15 @@ public class Grid : MonoBehaviour
         countIEven = 0;
         countIOdd = 0;
 
-        // From the 100th level on, the first two answers are joined before the check. A third
-        // answer on three-clue levels is not included.
+        // From the 100th level on, the first two answers are joined before the check, and on
+        // three-clue levels the third one too.
         if (lvl > 98) {
             string kalame2 = tWords [lvl] [1].ToString ();
             kalame = kalame + kalame2;
             print ("trueKalame" + kalame);
+        }
+        if (lvl > 349) {
+            kalame = kalame + tWords [lvl] [2];
         }
 
         // A source letter is blanked if it equals any letter of the answer. All copies of a letter
@@ -1717,6 +1720,7 @@ public class Grid : MonoBehaviour
         }
 
         HelpNumber = 0;
+        counterHorof = new int[3];
 
         //显示底线
 
@@ -2063,16 +2067,16 @@ public class Grid : MonoBehaviour
                         } else {
                             // On three-clue levels the free letter goes to the clue chosen through
                             // the "qactive" preference, until counterHorof for that clue reaches
-                            // its word length. After that it falls back to the random pick.
-                            if (counterHorof [PlayerPrefs.GetInt ("qactive")] >= helpWords [lvl] [PlayerPrefs.GetInt ("qactive")].Length) {
+                            // its word length or the clue is fully shown. After that it falls back
+                            // to the random pick.
+                            if (counterHorof [PlayerPrefs.GetInt ("qactive")] >= helpWords [lvl] [PlayerPrefs.GetInt ("qactive")].Length || isUnderlineFull (helpWords [lvl] [PlayerPrefs.GetInt ("qactive")])) {
                                 setChar (helpWords [lvl] [rand1] [rand2], rand3 + 3, rand4);
                             } else {
                                 do {
                                     rand2 = UnityEngine.Random.Range (0, helpWords [lvl] [PlayerPrefs.GetInt ("qactive")].Length);
                                     rand4 = rand2;
                                 } while (helpWords [lvl] [PlayerPrefs.GetInt ("qactive")] [rand4] == '-');
-                                // counterHorof is never reset in the code shown, so the count
-                                // carries across levels for the life of this object.
+                                // counterHorof is reset with each level's build.
                                 counterHorof [PlayerPrefs.GetInt ("qactive")]++;
                                 setChar (helpWords [lvl] [PlayerPrefs.GetInt ("qactive")] [rand4], PlayerPrefs.GetInt ("qactive") + 3, rand4);
                                 rand1 = PlayerPrefs.GetInt ("qactive");
@@ -2159,7 +2163,7 @@ public class Grid : MonoBehaviour
                                                 kalameHelpBtn.interactable = false;
                                                 sareNakhHelpBtn.interactable = false;
                                                 harfVideoHelpBtn.interactable = false;
-                                                setWord (trim (tWords [lvl] [HelpNumber]), HelpNumber, myGreenColor, tWords [lvl] [HelpNumber].Length);
+                                                setWord (trim (tWords [lvl] [HelpNumber]), HelpNumber, myGreenColor, trim (tWords [lvl] [HelpNumber]).Length);
                                                 string temp = String.Empty;
                                                 for (int i = 0; i < helpWords [lvl] [HelpNumber].Length; i++) {
                                                     temp += '-';
@@ -2244,7 +2248,7 @@ public class Grid : MonoBehaviour
                                                 kalameHelpBtn.interactable = false;
                                                 sareNakhHelpBtn.interactable = false;
                                                 harfVideoHelpBtn.interactable = false;
-                                                setWord (trim (tWords [lvl] [HelpNumber]), HelpNumber, myGreenColor, tWords [lvl] [HelpNumber].Length);
+                                                setWord (trim (tWords [lvl] [HelpNumber]), HelpNumber, myGreenColor, trim (tWords [lvl] [HelpNumber]).Length);
                                                 Debug.Log ("HelpNumber0  " + HelpNumber);
                                                 string temp = String.Empty;
                                                 for (int i = 0; i < helpWords [lvl] [HelpNumber].Length; i++) {
@@ -2349,6 +2353,8 @@ public class Grid : MonoBehaviour
 
                                                     HelpSarnakhUp350 ();
                                                 }
+                                                TextHelpNumber [HelpNumber] = true;
+                                                HelpNumber++;
                                             } else {
                                                 saveClass.gamesaver.LoadGameData ();
                                                 if (!saveClass.gamesaver.getPrizeFirstCoinFinish) {
@@ -2365,11 +2371,6 @@ public class Grid : MonoBehaviour
                                                     statusLabel.text = String.Empty;
                                                 }
                                             }
-                                            // This runs even when the coins were too low and no
-                                            // help was shown, so that word is still marked as
-                                            // helped.
-                                            TextHelpNumber [HelpNumber] = true;
-                                            HelpNumber++;
                                         }
                                     } else {
                                         if (TextHelpNumber [HelpNumber]) {
@@ -2469,7 +2470,7 @@ public class Grid : MonoBehaviour
                                                     // This uses HelpNumber - 1 as the word and row,
                                                     // while the flag and the dash mask use i. They match
                                                     // only when i equals HelpNumber - 1.
-                                                    setWord (trim (tWords [lvl] [HelpNumber - 1]), HelpNumber - 1, myGreenColor, tWords [lvl] [HelpNumber - 1].Length);
+                                                    setWord (trim (tWords [lvl] [HelpNumber - 1]), HelpNumber - 1, myGreenColor, trim (tWords [lvl] [HelpNumber - 1]).Length);
                                                     string temp = String.Empty;
                                                     for (int j = 0; j < helpWords [lvl] [i].Length; j++) {
                                                         temp += '-';
@@ -3339,9 +3340,9 @@ public class Grid : MonoBehaviour
 
                 saveClass.gamesaver.LoadGameData ();
                 // This adds to the "coin" key, which is not the same key as "Coin" used elsewhere.
-                // The saved CoinCount is updated separately below.
+                // The saved CoinCount is updated separately below; the label shows it with the prize.
                 PlayerPrefs.SetInt ("coin", PlayerPrefs.GetInt ("coin", 0) + countOfPrize [i]);
-                Coin.text = PlayerPrefs.GetInt ("coin", 0).ToString ();
+                Coin.text = (saveClass.gamesaver.CoinCount + countOfPrize [i]).ToString ();
                 PlayerPrefs.SetInt ("CoinAddSave", countOfPrize [i]);
                 yield return new WaitForSeconds (.2f);
                 while (displayScoreEach20 < PlayerPrefs.GetInt ("CoinAddSave", countOfPrize [i])) {

@@ -182,7 +182,7 @@ public class Ranking : MonoBehaviour
             if (_www.text.Equals("YES"))
             {
 
-                StartCoroutine(UpdateUser());
+                yield return StartCoroutine(UpdateUser());
                 yield return new WaitForSeconds(0.2f);
                 StartCoroutine(LoadCoroutine2());
                 yield return new WaitForSeconds(0.2f);
@@ -192,7 +192,7 @@ public class Ranking : MonoBehaviour
             else
             {
 
-                StartCoroutine(insertUser());
+                yield return StartCoroutine(insertUser());
                 yield return new WaitForSeconds(0.2f);
                 StartCoroutine(LoadCoroutine2());
                 yield return new WaitForSeconds(0.2f);
@@ -200,6 +200,11 @@ public class Ranking : MonoBehaviour
             }
 
 
+        }
+        else
+        {
+            WaitPanel.gameObject.SetActive(false);
+            NoInternet.gameObject.SetActive(true);
         }
     }
 
@@ -246,7 +251,14 @@ public class Ranking : MonoBehaviour
         WWW _www = new WWW("http://203.0.113.10/moshtary/PorsoonPorsoon/Ranking/insert_user.php", form);
 
         yield return _www;
-        print("instert shod");
+        if (_www.error != null)
+        {
+            NoInternet.gameObject.SetActive(true);
+        }
+        else
+        {
+            print("instert shod");
+        }
 
     }
     IEnumerator UpdateUser()

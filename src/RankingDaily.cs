@@ -465,7 +465,7 @@ public class RankingDaily : MonoBehaviour
 		{
 			if (www.text.Equals("YES"))
 			{
-				StartCoroutine(UpdateUser());
+				yield return StartCoroutine(UpdateUser());
 				yield return new WaitForSeconds(0.2f);
 				StartCoroutine(LoadCoroutine2());
 				yield return new WaitForSeconds(0.2f);
@@ -473,12 +473,17 @@ public class RankingDaily : MonoBehaviour
 			}
 			else
 			{
-				StartCoroutine(insertUser());
+				yield return StartCoroutine(insertUser());
 				yield return new WaitForSeconds(0.2f);
 				StartCoroutine(LoadCoroutine2());
 				yield return new WaitForSeconds(0.2f);
 				StartCoroutine(LoadCoroutine());
 			}
+		}
+		else
+		{
+			WaitPanel.gameObject.SetActive(false);
+			NoInternet.gameObject.SetActive(true);
 		}
 	}
 
@@ -511,7 +516,14 @@ public class RankingDaily : MonoBehaviour
 		form.AddField("rand", saveClass.gamesaver.id);
 		WWW www = new WWW("http://203.0.113.10/moshtary/PorsoonPorsoon/Ranking/insert_user_Daily.php", form);
 		yield return www;
-		print("instert shod");
+		if (www.error != null)
+		{
+			NoInternet.gameObject.SetActive(true);
+		}
+		else
+		{
+			print("instert shod");
+		}
 	}
 
 	private IEnumerator UpdateUser()

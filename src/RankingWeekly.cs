@@ -407,7 +407,7 @@ public class RankingWeekly : MonoBehaviour {
 
 
 			if(www.text.Equals("YES")){
-				StartCoroutine (UpdateUser());
+				yield return StartCoroutine (UpdateUser());
 				yield return new WaitForSeconds (0.2f);
 				StartCoroutine (LoadCoroutine2());
 				yield return new WaitForSeconds (0.2f);
@@ -415,7 +415,7 @@ public class RankingWeekly : MonoBehaviour {
 			}else{
 
 				
-				StartCoroutine(insertUser());
+				yield return StartCoroutine(insertUser());
 				yield return new WaitForSeconds (0.2f);
 				StartCoroutine (LoadCoroutine2());
 				yield return new WaitForSeconds (0.2f);
@@ -423,6 +423,9 @@ public class RankingWeekly : MonoBehaviour {
 			}
 			
 		
+		}else{
+			WaitPanel.gameObject.SetActive (false);
+			NoInternet.gameObject.SetActive (true);
 		}
 		
 	}
@@ -470,7 +473,11 @@ public class RankingWeekly : MonoBehaviour {
 		WWW www = new WWW("http://203.0.113.10/moshtary/PorsoonPorsoon/Ranking/insert_user_Weekly.php",form);
 		yield return www;
 
-		print ("instert shod");
+		if (www.error != null){
+			NoInternet.gameObject.SetActive (true);
+		}else{
+			print ("instert shod");
+		}
 
 	}
 	

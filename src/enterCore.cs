@@ -69,7 +69,8 @@ public class EnterCore : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         // The unmute fade starts half a second after the exit animation and lasts 2.5 seconds.
         unmute.TransitionTo(2.5f);
-        while (true)
+        AsyncOperation ao = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(scene);
+        while (!ao.isDone)
         {
             yield return null;
         }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using Assets.Scripts;
 using UnityEngine;
 using Xunit;
@@ -73,6 +74,21 @@ public class CoreTests : Play
     }
 
     [Fact]
+    public void OnAThreeClueLevelTheHintsLeaveEveryAnswerToBeFound()
+    {
+        Grid grid = Level(351, s => { s.CoinCount = 1000; s.coinOfKalame = 200; s.coinOfHazfHorof = 100; });
+        Run("click QuestionThirdController.BtnQuestion 0", "click Grid.method 3", "wait 1");
+        Assert.True(Task.Run(() => Run("click Grid.method 5")).Wait(5000));
+        Assert.Single(Row(grid, 4) + Row(grid, 5));
+        Run("click Grid.removeWordFunc");
+        Assert.Contains(grid.tiles, t => !t.gameObject.activeSelf);
+        foreach (string word in grid.tWords[350].Skip(1))
+            Drag(word);
+        Run("wait 1");
+        Assert.Equal((grid.tWords[350][1], grid.tWords[350][2]), (Row(grid, 4), Row(grid, 5)));
+    }
+
+    [Fact]
     public void TheTutorialRunsTheFirstTimeAndIsSavedAsSeenAtItsEnd()
     {
         Save(s => { });
@@ -116,6 +132,8 @@ public class CoreTests : Play
         Assert.True(Get<EnterCore>().panelBackToLvl.activeSelf);
         Run("click Grid.closePanelBackToMain");
         Assert.False(Get<EnterCore>().panelBackToLvl.activeSelf);
+        Run("key Escape", "click EnterCore.goToMainFunc Levels", "wait 1");
+        Assert.NotNull(Get<createLvl>());
     }
 
     [Fact]

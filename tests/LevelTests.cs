@@ -111,6 +111,18 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void TheClueHelpTriedWithTooFewCoinsCanBeBoughtAfterThePrize()
+    {
+        Grid grid = WithCoins(0);
+        Run("click Grid.method 4");
+        Assert.True(grid.panelPrizeFirstFinishCoin.activeSelf);
+        Assert.Equal("", grid.CWordOneQuestion.text);
+        Run("click Grid.method 4");
+        Assert.Equal(grid.faHelpConvert(grid.helpTexts[0][0]), grid.CWordOneQuestion.text);
+        Assert.Equal(850, Saved().CoinCount);
+    }
+
+    [Fact]
     public void NextOnTheLastLevelOpensTheFinishPanel()
     {
         Grid grid = Level(400);

@@ -82,6 +82,18 @@ public class MainTests : Play
     }
 
     [Fact]
+    public void AfterTheTenthChestTheMenuOffersFortyCoinsAgain()
+    {
+        Save(s => { s.stepOfGetFreeCoin = 9; s.countOfCoinFreeChest9 = 60; });
+        Run("load Main", "wait 1", "click FreeChestCoin.getFreeCoin");
+        Assert.Equal((60, 10), (Saved().CoinCount, Saved().stepOfGetFreeCoin));
+        Run("load Main", "wait 1");
+        Assert.Equal("40", Get<FreeChestCoin>().freeCoinBtnTxt.text);
+        Run("click FreeChestCoin.getFreeCoin");
+        Assert.Equal((100, 1), (Saved().CoinCount, Saved().stepOfGetFreeCoin));
+    }
+
+    [Fact]
     public void JoiningTheChannelsOpensTheirLinksAndAddsCoins()
     {
         Run("load Main", "wait 1");

@@ -14,6 +14,16 @@ public class SaveTests : Play
     }
 
     [Fact]
+    public void ALevelDataFileLeftAsOmomi1TakesTheCopysPlace()
+    {
+        string folder = Application.persistentDataPath;
+        File.WriteAllText(Path.Combine(folder, "Omomi1.txt"), "kept");
+        Run("load Splash");
+        Assert.Equal("kept", File.ReadAllText(Path.Combine(folder, "Omomi.txt")));
+        Assert.False(File.Exists(Path.Combine(folder, "Omomi1.txt")));
+    }
+
+    [Fact]
     public void CoinsWonInALevelStayInTheNextSceneAndANewRun()
     {
         Grid grid = Level(1);

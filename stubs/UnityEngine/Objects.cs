@@ -61,7 +61,7 @@ namespace UnityEngine
 
         public static void print(object message) => Debug.Log(message);
 
-        public void StartCoroutine(IEnumerator routine) => Player.StartRoutine(this, routine, null);
+        public Coroutine StartCoroutine(IEnumerator routine) => Player.StartRoutine(this, routine, null);
 
         public void StartCoroutine(string methodName)
         {

@@ -28,6 +28,7 @@ namespace UnityEngine
             public IEnumerator body;
             public object wait;
             public int frame;
+            public readonly Coroutine handle = new Coroutine();
         }
 
         public static void RegisterScene(string name, Action build) => scenes[name] = build;
@@ -107,6 +108,7 @@ namespace UnityEngine
             foreach (GameObject go in destroyed.ToList())
                 DestroyNow(go);
             destroyed.Clear();
+            Input.EndFrame();
         }
 
         static bool Due(object wait)
@@ -115,6 +117,8 @@ namespace UnityEngine
                 return time >= seconds.end - 1e-6;
             if (wait is AsyncOperation load)
                 return load.isDone;
+            if (wait is Coroutine started)
+                return !routines.Any(r => r.handle == started);
             return true;
         }
 
@@ -131,7 +135,7 @@ namespace UnityEngine
                 routines.Remove(routine);
         }
 
-        internal static void StartRoutine(MonoBehaviour owner, IEnumerator body, string name)
+        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator body, string name)
         {
             Routine routine = new Routine { owner = owner, body = body, name = name };
             routines.Add(routine);
@@ -144,6 +148,7 @@ namespace UnityEngine
                 routines.Remove(routine);
                 throw;
             }
+            return routine.handle;
         }
 
         internal static void StopRoutines(MonoBehaviour owner, string name) =>

@@ -73,9 +73,11 @@ namespace UnityEngine
     public static class Input
     {
         public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> heldLastFrame = new HashSet<KeyCode>();
         public static bool mouseDown, mouseHeld, mouseUp;
         public static Vector3 mousePosition;
         public static bool GetKey(KeyCode key) => held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !heldLastFrame.Contains(key);
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
         public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
         public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
@@ -83,7 +85,14 @@ namespace UnityEngine
         public static void Clear()
         {
             held.Clear();
+            heldLastFrame.Clear();
             mouseDown = mouseHeld = mouseUp = false;
+        }
+
+        internal static void EndFrame()
+        {
+            heldLastFrame.Clear();
+            heldLastFrame.UnionWith(held);
         }
     }
 
@@ -121,6 +130,11 @@ namespace UnityEngine
         }
 
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+    }
+
+    /// <summary>A started coroutine: a coroutine that yields it resumes once it has ended.</summary>
+    public sealed class Coroutine
+    {
     }
 
     public class WaitForSeconds
