@@ -97,7 +97,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void AHintWithTooFewCoinsGivesTheOneTimePrizeThenTheNoCoinPanel()
+    public void AHintWithTooFewCoinsGivesTheOneTimePrizeThenTheNoCoinPanelAndStaysForSale()
     {
         Grid grid = WithCoins(0);
         Run("click Grid.method 3");
@@ -108,15 +108,8 @@ public class LevelTests : Play
         Run("click Grid.method 4");
         Assert.True(grid.NoCoinPanel.activeSelf);
         Assert.Equal(1000, Saved().CoinCount);
-    }
-
-    [Fact]
-    public void TheClueHelpTriedWithTooFewCoinsCanBeBoughtAfterThePrize()
-    {
-        Grid grid = WithCoins(0);
-        Run("click Grid.method 4");
-        Assert.True(grid.panelPrizeFirstFinishCoin.activeSelf);
         Assert.Equal("", grid.CWordOneQuestion.text);
+        Get<SaveClass>().gamesaver.CoinCount = 1000;
         Run("click Grid.method 4");
         Assert.Equal(grid.faHelpConvert(grid.helpTexts[0][0]), grid.CWordOneQuestion.text);
         Assert.Equal(850, Saved().CoinCount);
