@@ -1060,7 +1060,7 @@ public class SaveClass : MonoBehaviour
     {
     }
 
-    string dbPath = Path.Combine(FileCorrection.persistentDataPath, "Omomi.txt");
+    string dbPath = Path.Combine(Application.persistentDataPath, "Omomi.txt");
     System.IO.File.WriteAllBytes(dbPath, loadDb.bytes);
    }
    splash = 3.0f;
@@ -1079,12 +1079,12 @@ public class SaveClass : MonoBehaviour
    {
    }
    
-   string dbPath = Path.Combine(FileCorrection.persistentDataPath, "Omomi.txt");
+   string dbPath = Path.Combine(Application.persistentDataPath, "Omomi.txt");
    System.IO.File.WriteAllBytes(dbPath, loadDb.bytes);
    
    
-   string persistentPath1 =  Path.Combine(FileCorrection.persistentDataPath, "Omomi.txt");
-   string persistentPath = System.IO.Path.Combine(FileCorrection.persistentDataPath, "Omomi1.txt");
+   string persistentPath1 =  Path.Combine(Application.persistentDataPath, "Omomi.txt");
+   string persistentPath = System.IO.Path.Combine(Application.persistentDataPath, "Omomi1.txt");
   
    try {
     System.IO.File.Move( persistentPath, persistentPath1, true );
@@ -1189,7 +1189,7 @@ public class GameSaver
  public int countOfCoinFreeChest9;
  public int CoinCountEachLvl;
 
- static string SavePath => Path.Combine(FileCorrection.persistentDataPath, "GameSave.xml");
+ static string SavePath => Path.Combine(Application.persistentDataPath, "GameSave.xml");
 
  /// <summary>
  /// Reads the save, or starts a new one; on a new day the daily score starts again from 0, and

@@ -784,7 +784,7 @@ public class Grid : MonoBehaviour
     IEnumerator LoadWordData ()
     {
 
-        string filePath0 = Path.Combine (FileCorrection.persistentDataPath, "Omomi.txt");
+        string filePath0 = Path.Combine (Application.persistentDataPath, "Omomi.txt");
         string result0 = null;
 
         if (filePath0.Contains ("://")) {
