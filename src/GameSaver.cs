@@ -1083,11 +1083,10 @@ public class SaveClass : MonoBehaviour
    System.IO.File.WriteAllBytes(dbPath, loadDb.bytes);
    
    
-   string persistentPath1 =  Path.Combine(Application.persistentDataPath, "Omomi.txt");
-   string persistentPath = System.IO.Path.Combine(Application.persistentDataPath, "Omomi1.txt");
+   string newDbPath = Path.Combine(Application.persistentDataPath, "Omomi1.txt");
   
    try {
-    System.IO.File.Move( persistentPath, persistentPath1, true );
+    System.IO.File.Move( newDbPath, dbPath, true );
    }
    catch ( System.Exception e ) {
     Debug.Log( string.Format( "The process failed: {0}", e.ToString() ) );
