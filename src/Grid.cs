@@ -43,11 +43,11 @@ public class Grid : MonoBehaviour
     /// <summary>
     /// Indices into qustions for the current two- or three-clue level. They are set in BuildGrid.
     /// </summary>
-    private int a;
+    private int questionIndex1;
 
-    private int b;
+    private int questionIndex2;
 
-    private int c;
+    private int questionIndex3;
 
     //WordGame
     public WordGame wordGame;
@@ -147,9 +147,9 @@ public class Grid : MonoBehaviour
     public int[] lvlPreiodUserGainCoin = new int[15];
 
     //格子行数，列数
-    private int ROWS = default (int);
+    private int ROWS;
 
-    private int COLUMNS = default (int);
+    private int COLUMNS;
 
     //单个格子游戏对象
     public GameObject gridTileGO;
@@ -701,7 +701,6 @@ public class Grid : MonoBehaviour
     public string unHash (string st)
     {
         string f = String.Empty;
-        f = utf (f);
         // Each output char is the input char halved (integer division) minus 10. Two input chars
         // that differ only in the lowest bit therefore give the same output.
         st = utf (st);
@@ -795,7 +794,7 @@ public class Grid : MonoBehaviour
             result0 = File.ReadAllText (filePath0);
         // The level data exists only after this coroutine reaches this line. Until then
         // wordSources is empty, and BuildGrid or BuildSuffledIndexes would fail on it.
-        spliter ((result0.Trim ()).ToString ());
+        spliter (result0.Trim ());
 
 
     }
@@ -944,29 +943,29 @@ public class Grid : MonoBehaviour
 
         BuildGrid ();
 
-        int countEach4implementationCounter = saveClass.gamesaver.maxLvl;
+        int countEach4Lvl = saveClass.gamesaver.maxLvl;
 
         // The video offer shows once the max level has moved past the stored mark: more than 7
         // levels for buyers, more than 6 up to lvl 149, and more than 5 after that.
         if (saveClass.gamesaver.isUserPurchase) {
-            if (countEach4implementationCounter - saveClass.gamesaver.countEach4Lvl > 7) {
+            if (countEach4Lvl - saveClass.gamesaver.countEach4Lvl > 7) {
                 //显示提示面板
                 panelEach4lvlVideo.gameObject.SetActive (true);
-                saveClass.gamesaver.countEach4Lvl = countEach4implementationCounter;
+                saveClass.gamesaver.countEach4Lvl = countEach4Lvl;
                 saveClass.gamesaver.SaveGameData ();
             }
         } else if (lvl <= 149) {
-            if (countEach4implementationCounter - saveClass.gamesaver.countEach4Lvl > 6) {
+            if (countEach4Lvl - saveClass.gamesaver.countEach4Lvl > 6) {
                 //显示提示面板
                 panelEach4lvlVideo.gameObject.SetActive (true);
-                saveClass.gamesaver.countEach4Lvl = countEach4implementationCounter;
+                saveClass.gamesaver.countEach4Lvl = countEach4Lvl;
                 saveClass.gamesaver.SaveGameData ();
             }
         } else {
-            if (countEach4implementationCounter - saveClass.gamesaver.countEach4Lvl > 5) {
+            if (countEach4Lvl - saveClass.gamesaver.countEach4Lvl > 5) {
                 //显示提示面板
                 panelEach4lvlVideo.gameObject.SetActive (true);
-                saveClass.gamesaver.countEach4Lvl = countEach4implementationCounter;
+                saveClass.gamesaver.countEach4Lvl = countEach4Lvl;
                 saveClass.gamesaver.SaveGameData ();
             }
         }
@@ -1275,27 +1274,27 @@ public class Grid : MonoBehaviour
             wordGame.WinIsTrue = false;
         }
 
-        int countEach4implementation = saveClass.gamesaver.maxLvl;
+        int countEach4Lvl = saveClass.gamesaver.maxLvl;
 
         if (saveClass.gamesaver.isUserPurchase) {
-            if (countEach4implementation - saveClass.gamesaver.countEach4Lvl > 7) {
+            if (countEach4Lvl - saveClass.gamesaver.countEach4Lvl > 7) {
                 //显示提示面板
                 panelEach4lvlVideo.gameObject.SetActive (true);
-                saveClass.gamesaver.countEach4Lvl = countEach4implementation;
+                saveClass.gamesaver.countEach4Lvl = countEach4Lvl;
                 saveClass.gamesaver.SaveGameData ();
             }
         } else if (lvl <= 149) {
-            if (countEach4implementation - saveClass.gamesaver.countEach4Lvl > 6) {
+            if (countEach4Lvl - saveClass.gamesaver.countEach4Lvl > 6) {
                 //显示提示面板
                 panelEach4lvlVideo.gameObject.SetActive (true);
-                saveClass.gamesaver.countEach4Lvl = countEach4implementation;
+                saveClass.gamesaver.countEach4Lvl = countEach4Lvl;
                 saveClass.gamesaver.SaveGameData ();
             }
         } else {
-            if (countEach4implementation - saveClass.gamesaver.countEach4Lvl > 5) {
+            if (countEach4Lvl - saveClass.gamesaver.countEach4Lvl > 5) {
                 //显示提示面板
                 panelEach4lvlVideo.gameObject.SetActive (true);
-                saveClass.gamesaver.countEach4Lvl = countEach4implementation;
+                saveClass.gamesaver.countEach4Lvl = countEach4Lvl;
                 saveClass.gamesaver.SaveGameData ();
             }
         }
@@ -1487,8 +1486,7 @@ public class Grid : MonoBehaviour
     public void matchTwordsWithWordSource ()
     {
         wordSource = wordSources [lvl];
-        string wordsourceTemp = wordSource;
-        string kalame = tWords [lvl] [0].ToString ();
+        string kalame = tWords [lvl] [0];
         countOfRemoveTile = 0;
         countOfWrongHarf = 0;
         countIEven = 0;
@@ -1497,8 +1495,7 @@ public class Grid : MonoBehaviour
         // From the 100th level on, the first two answers are joined before the check, and on
         // three-clue levels the third one too.
         if (lvl > 98) {
-            string kalame2 = tWords [lvl] [1].ToString ();
-            kalame = kalame + kalame2;
+            kalame = kalame + tWords [lvl] [1];
             print ("trueKalame" + kalame);
         }
         if (lvl > 349) {
@@ -1624,31 +1621,31 @@ public class Grid : MonoBehaviour
         } else if (lvl + 1 < 351) {
             // Levels 1 to 99 use one qustions entry each (indices 0 to 98), so two-clue levels
             // start at index 99. For example lvl 99 uses 99 and 100, and lvl 100 uses 101 and 102.
-            a = ((lvl - 99) * 2) + 99;
+            questionIndex1 = ((lvl - 99) * 2) + 99;
 
-            b = ((lvl - 99) * 2) + 100;
+            questionIndex2 = ((lvl - 99) * 2) + 100;
             panelQuestionDouble1.gameObject.SetActive (true);
             panelQuestionDouble2.gameObject.SetActive (true);
             panelQuestionSingle.gameObject.SetActive (false);
             panelQuestionThird.SetActive (false);
-            TaraneText1.text = faHelpConvertQuestion (qustions [a]);
-            TaraneText2.text = faHelpConvertQuestion (qustions [b]);
+            TaraneText1.text = faHelpConvertQuestion (qustions [questionIndex1]);
+            TaraneText2.text = faHelpConvertQuestion (qustions [questionIndex2]);
         } else {
             // After 251 two-clue levels (lvl 99 to 349) the flat list has reached 99 + 502 = 601.
             // So lvl 350 reads 601, 602 and 603, and lvl 351 reads 604, 605 and 606.
-            a = ((lvl - 350) * 3) + 601;
+            questionIndex1 = ((lvl - 350) * 3) + 601;
 
-            b = ((lvl - 350) * 3) + 602;
+            questionIndex2 = ((lvl - 350) * 3) + 602;
 
-            c = ((lvl - 350) * 3) + 603;
+            questionIndex3 = ((lvl - 350) * 3) + 603;
 
             panelQuestionDouble1.gameObject.SetActive (false);
             panelQuestionDouble2.gameObject.SetActive (false);
             panelQuestionSingle.gameObject.SetActive (false);
             panelQuestionThird.SetActive (true);
-            txtThirdQuestion1.text = faHelpConvertQuestion (qustions [a]);
-            txtThirdQuestion2.text = faHelpConvertQuestion (qustions [b]);
-            txtThirdQuestion3.text = faHelpConvertQuestion (qustions [c]);
+            txtThirdQuestion1.text = faHelpConvertQuestion (qustions [questionIndex1]);
+            txtThirdQuestion2.text = faHelpConvertQuestion (qustions [questionIndex2]);
+            txtThirdQuestion3.text = faHelpConvertQuestion (qustions [questionIndex3]);
 
         }
 
@@ -1807,7 +1804,7 @@ public class Grid : MonoBehaviour
                 index.row = j;
                 gridIndexes.Add (index);
 
-                GameObject gridSlotGO = Instantiate (gridTileGO) as GameObject;
+                GameObject gridSlotGO = Instantiate (gridTileGO);
 
                 Tile gridSlot = gridSlotGO.GetComponent<Tile> ();
 
@@ -1900,7 +1897,6 @@ public class Grid : MonoBehaviour
                     result += '\n';
                     count = 0;
                 } else {
-                    bool flag = false;
                         for (int j = i, n = 0; j > 0 && n < 30; n++, j--) {
                             if (st [j] == ' ') {
                                 // This cut uses j, an index into st, on result. It matches only
@@ -1910,7 +1906,6 @@ public class Grid : MonoBehaviour
                                 result += '\n';
                                 i = j;
                                 count = 0;
-                                flag = true;
                                 break;
                             }
                         }
@@ -1934,14 +1929,12 @@ public class Grid : MonoBehaviour
                     result += '\n';
                     count = 0;
                 } else {
-                    bool flag = false;
                     for (int j = i, n = 0; j > 0 && n < 37; n++, j--) {
                         if (st [j] == ' ') {
                             result = result.Substring (0, j);
                             result += '\n';
                             i = j;
                             count = 0;
-                            flag = true;
                             break;
                         }
                     }
@@ -1977,45 +1970,41 @@ public class Grid : MonoBehaviour
                         Debug.Log ("Sound Played");
 
                         //随机fill一个字母
-                        int rand1;
+                        int wordIndex;
 
-                        int rand2;
-                        int rand3;
-                        int rand4;
+                        int letterIndex;
                         // This first picks a word that still has unrevealed letters, then a
                         // position in it that is not '-'. isFull() was checked first, so at least
                         // one such letter exists and the loop ends.
                         do {
                             do {
-                                rand1 = UnityEngine.Random.Range (0, helpWords [lvl].Count);
-                                rand3 = rand1;
-                                print ("rand11" + rand3);
-                            } while (isUnderlineFull (helpWords [lvl] [rand1]));
+                                wordIndex = UnityEngine.Random.Range (0, helpWords [lvl].Count);
+                                print ("rand11" + wordIndex);
+                            } while (isUnderlineFull (helpWords [lvl] [wordIndex]));
 
-                            rand2 = UnityEngine.Random.Range (0, helpWords [lvl] [rand1].Length);
-                            rand4 = rand2;
-                        } while (helpWords [lvl] [rand1] [rand2] == '-');
+                            letterIndex = UnityEngine.Random.Range (0, helpWords [lvl] [wordIndex].Length);
+                        } while (helpWords [lvl] [wordIndex] [letterIndex] == '-');
 
                         // The answer row depends on level type. Single-clue words start at row 0,
                         // two-clue words at row 1 and three-clue words at row 3.
                         if (lvl + 1 < 100) {
-                            setChar (helpWords [lvl] [rand1] [rand2], rand3, rand4);
+                            setChar (helpWords [lvl] [wordIndex] [letterIndex], wordIndex, letterIndex);
                         } else if (lvl + 1 < 351) {
-                            setChar (helpWords [lvl] [rand1] [rand2], rand3 + 1, rand4);
+                            setChar (helpWords [lvl] [wordIndex] [letterIndex], wordIndex + 1, letterIndex);
                         } else {
-                            setChar (helpWords [lvl] [rand1] [rand2], rand3 + 3, rand4);
+                            setChar (helpWords [lvl] [wordIndex] [letterIndex], wordIndex + 3, letterIndex);
                         }
 
-                        StringBuilder sb = new StringBuilder (helpWords [lvl] [rand1]);
+                        StringBuilder sb = new StringBuilder (helpWords [lvl] [wordIndex]);
                         // A revealed letter is marked '-' in helpWords, so the random pick never
                         // chooses it again. A word made only of '-' counts as fully shown.
-                        sb [rand2] = '-';
+                        sb [letterIndex] = '-';
 
-                        helpWords [lvl] [rand1] = sb.ToString ();
+                        helpWords [lvl] [wordIndex] = sb.ToString ();
 
-                        if (isUnderlineFull (helpWords [lvl] [rand1])) {
-                            wordHelpNumber [rand1] = true;
-                            TextHelpNumber [rand1] = true;
+                        if (isUnderlineFull (helpWords [lvl] [wordIndex])) {
+                            wordHelpNumber [wordIndex] = true;
+                            TextHelpNumber [wordIndex] = true;
                         }
 
                     } else {
@@ -2045,56 +2034,50 @@ public class Grid : MonoBehaviour
                     if (isFull () == false) {
                         //随机fill一个字母
 
-                        int rand1;
+                        int wordIndex;
 
-                        int rand2;
-                        int rand3;
-                        int rand4;
+                        int letterIndex;
 
                         do {
                             do {
-                                rand1 = UnityEngine.Random.Range (0, helpWords [lvl].Count);
-                                rand3 = rand1;
-                            } while (isUnderlineFull (helpWords [lvl] [rand1]));
-                            rand2 = UnityEngine.Random.Range (0, helpWords [lvl] [rand1].Length);
-                            rand4 = rand2;
-                        } while (helpWords [lvl] [rand1] [rand2] == '-');
+                                wordIndex = UnityEngine.Random.Range (0, helpWords [lvl].Count);
+                            } while (isUnderlineFull (helpWords [lvl] [wordIndex]));
+                            letterIndex = UnityEngine.Random.Range (0, helpWords [lvl] [wordIndex].Length);
+                        } while (helpWords [lvl] [wordIndex] [letterIndex] == '-');
 
                         if (lvl + 1 < 100) {
-                            setChar (helpWords [lvl] [rand1] [rand2], rand3, rand4);
+                            setChar (helpWords [lvl] [wordIndex] [letterIndex], wordIndex, letterIndex);
                         } else if (lvl + 1 < 351) {
-                            setChar (helpWords [lvl] [rand1] [rand2], rand3 + 1, rand4);
+                            setChar (helpWords [lvl] [wordIndex] [letterIndex], wordIndex + 1, letterIndex);
                         } else {
                             // On three-clue levels the free letter goes to the clue chosen through
                             // the "qactive" preference, until counterHorof for that clue reaches
                             // its word length or the clue is fully shown. After that it falls back
                             // to the random pick.
                             if (counterHorof [PlayerPrefs.GetInt ("qactive")] >= helpWords [lvl] [PlayerPrefs.GetInt ("qactive")].Length || isUnderlineFull (helpWords [lvl] [PlayerPrefs.GetInt ("qactive")])) {
-                                setChar (helpWords [lvl] [rand1] [rand2], rand3 + 3, rand4);
+                                setChar (helpWords [lvl] [wordIndex] [letterIndex], wordIndex + 3, letterIndex);
                             } else {
                                 do {
-                                    rand2 = UnityEngine.Random.Range (0, helpWords [lvl] [PlayerPrefs.GetInt ("qactive")].Length);
-                                    rand4 = rand2;
-                                } while (helpWords [lvl] [PlayerPrefs.GetInt ("qactive")] [rand4] == '-');
+                                    letterIndex = UnityEngine.Random.Range (0, helpWords [lvl] [PlayerPrefs.GetInt ("qactive")].Length);
+                                } while (helpWords [lvl] [PlayerPrefs.GetInt ("qactive")] [letterIndex] == '-');
                                 // counterHorof is reset with each level's build.
                                 counterHorof [PlayerPrefs.GetInt ("qactive")]++;
-                                setChar (helpWords [lvl] [PlayerPrefs.GetInt ("qactive")] [rand4], PlayerPrefs.GetInt ("qactive") + 3, rand4);
-                                rand1 = PlayerPrefs.GetInt ("qactive");
-                                rand3 = rand1;
+                                setChar (helpWords [lvl] [PlayerPrefs.GetInt ("qactive")] [letterIndex], PlayerPrefs.GetInt ("qactive") + 3, letterIndex);
+                                wordIndex = PlayerPrefs.GetInt ("qactive");
 
 
                             }
 
                         }
 
-                        StringBuilder sb = new StringBuilder (helpWords [lvl] [rand1]);
-                        sb [rand2] = '-';
+                        StringBuilder sb = new StringBuilder (helpWords [lvl] [wordIndex]);
+                        sb [letterIndex] = '-';
 
-                        helpWords [lvl] [rand1] = sb.ToString ();
+                        helpWords [lvl] [wordIndex] = sb.ToString ();
 
-                        if (isUnderlineFull (helpWords [lvl] [rand1])) {
-                            wordHelpNumber [rand1] = true;
-                            TextHelpNumber [rand1] = true;
+                        if (isUnderlineFull (helpWords [lvl] [wordIndex])) {
+                            wordHelpNumber [wordIndex] = true;
+                            TextHelpNumber [wordIndex] = true;
                         }
 
                     } else {
@@ -2701,21 +2684,21 @@ public class Grid : MonoBehaviour
         }
     }
 
-    public void setWord (string s, int i, Color color, int lenght)
+    public void setWord (string s, int i, Color color, int length)
     {
-        for (int j = 0; j < lenght; j++) {
+        for (int j = 0; j < length; j++) {
             Tt [i, j].text = s [j] + string.Empty;
             Tt [i, j].color = color;
             // A new animation coroutine starts for every letter, so a word of length L runs L
             // overlapping copies.
-            StartCoroutine (TileShowsAnimation (s, i, lenght));
+            StartCoroutine (TileShowsAnimation (s, i, length));
             Tt [i, j].alignment = TextAnchor.MiddleCenter;
         }
     }
 
-    IEnumerator TileShowsAnimation (string s, int i, int lenght)
+    IEnumerator TileShowsAnimation (string s, int i, int length)
     {
-        for (int j = 0; j < lenght; j++) {
+        for (int j = 0; j < length; j++) {
             Vector3 temp = Tt [i, j].gameObject.transform.position;
             wordGame.TileParticle [j].gameObject.transform.position = temp;
             Tt [i, j].text = s [j] + string.Empty;
@@ -2725,7 +2708,7 @@ public class Grid : MonoBehaviour
             wordGame.TileParticle [j].gameObject.SetActive (true);
             yield return new WaitForSeconds (0.01f);
         }
-        // This loop runs s.Length times, while the first loop runs lenght times. The two must
+        // This loop runs s.Length times, while the first loop runs length times. The two must
         // agree or particles are left on or indexed past those shown.
         for (int j = 0; j < s.Length; j++) {
             yield return new WaitForSeconds (.1f);
