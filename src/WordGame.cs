@@ -5,7 +5,6 @@ using UnityEngine;
 using Assets.Scripts;
 using System;
 using System.Linq;
-using System.Security.AccessControl;
 public class WordGame : MonoBehaviour
 {
     #region Variables
@@ -20,7 +19,6 @@ public class WordGame : MonoBehaviour
     AudioSource AnswerCorrect;
     public int coin = 650;
     public int score;
-    int ii;
     int countAnimtion;
     public bool WinIsTrue = false;
     public int nums;
@@ -139,7 +137,6 @@ public class WordGame : MonoBehaviour
         // Days since the saved start of week. The weekly score below is only added while this is 6
         // or less.
         diffWeek = saveClass.gamesaver.dateOfToday.Subtract(saveClass.gamesaver.startOfWeek) ;
-        ii = 0;
         st = string.Empty;
         // A release with no tile under the first touch, or no tiles gathered, ends here. The week
         // data and typed text above are still refreshed.
@@ -492,9 +489,9 @@ public class WordGame : MonoBehaviour
 		timeRemainToScore = chornometer.text;
 		Debug.Log("timeRemainToScore" + timeRemainToScore);
 		string[] strArray = timeRemainToScore.Split(':');
-		int number1 = Convert.ToInt32(strArray[0]);
-		int number2 = Convert.ToInt32(strArray[1]);
-		timeRemain =(number1 * 60) + number2 ;
+		int minutes = Convert.ToInt32(strArray[0]);
+		int seconds = Convert.ToInt32(strArray[1]);
+		timeRemain =(minutes * 60) + seconds ;
 		Debug.Log("timeRemain" + timeRemain);
 		addScoreTimeRemain = timeRemain * 2;
 	}
@@ -667,8 +664,7 @@ public class WordGame : MonoBehaviour
             {
                 st = st + selectedTile.TypeChar;
             }
-            char[] sarray = st.ToCharArray();
-            statusLabel.text = Fa.faConvert(new string(sarray));
+            statusLabel.text = Fa.faConvert(st);
             selectedTile.Select(true);
         }
     }
