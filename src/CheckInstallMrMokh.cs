@@ -60,31 +60,31 @@ public class CheckInstallMrMokh : MonoBehaviour
 
     public void OpenAPP(string PackageName)
     {
-        var activityClass = new AndroidJavaClass("android.content.Intent");
-        var activityObject = new AndroidJavaObject("android.content.Intent");
+        var intentClass = new AndroidJavaClass("android.content.Intent");
+        var intent = new AndroidJavaObject("android.content.Intent");
 
-        var uriObj = new AndroidJavaClass("android.net.Uri");
+        var uriClass = new AndroidJavaClass("android.net.Uri");
 
         // Intent.setAction(ACTION_VIEW)
-        activityObject.Call<AndroidJavaObject>("setAction", activityClass.GetStatic<string>("ACTION_VIEW"));
+        intent.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_VIEW"));
 
         // Intent.setData(uri.parse)
-        activityObject.Call<AndroidJavaObject>("setData", uriObj.CallStatic<AndroidJavaObject>("parse", @"bazaar://details?id=" + PackageName));
+        intent.Call<AndroidJavaObject>("setData", uriClass.CallStatic<AndroidJavaObject>("parse", @"bazaar://details?id=" + PackageName));
 
         // Intent.setPackage
-        activityObject.Call<AndroidJavaObject>("setPackage", "com.farsitel.bazaar");
+        intent.Call<AndroidJavaObject>("setPackage", "com.farsitel.bazaar");
 
         // send
         var unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
-        currentActivity.Call("startActivity", activityObject);
+        currentActivity.Call("startActivity", intent);
     }
 
     public bool IsAppInstalled(string bundleID)
     {
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
 
         Debug.Log(" ********LaunchOtherApp ");
 
