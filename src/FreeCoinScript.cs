@@ -19,7 +19,6 @@ public class FreeCoinScript : MonoBehaviour
     public string idInsta;
     public string idTelegram;
     public string inputFiled;
-    int number = 0;
 
     int coinCount;
     int coinCountServer;
@@ -59,7 +58,6 @@ public class FreeCoinScript : MonoBehaviour
     public GameObject PanelAddCoin;
     public GameObject PanelWait;
 
-    int btnjoin = 0;
     void Awake()
     {
         //-----------------input firld end value could get in SubmitName
@@ -338,7 +336,7 @@ public class FreeCoinScript : MonoBehaviour
     public void updateCafe()
     {
 
-        CafeIntent catbazarintent = new CafeIntent();
-        catbazarintent.OpenAPP("ir.valnodex.PorsoonPorsoon");
+        CafeIntent cafeIntent = new CafeIntent();
+        cafeIntent.OpenAPP("ir.valnodex.PorsoonPorsoon");
     }
 }
