@@ -184,9 +184,9 @@ public class Ranking : MonoBehaviour
 
                 yield return StartCoroutine(UpdateUser());
                 yield return new WaitForSeconds(0.2f);
-                StartCoroutine(LoadCoroutine2());
+                StartCoroutine(LoadUserRank());
                 yield return new WaitForSeconds(0.2f);
-                StartCoroutine(LoadCoroutine());
+                StartCoroutine(LoadRanking());
                 
             }
             else
@@ -194,9 +194,9 @@ public class Ranking : MonoBehaviour
 
                 yield return StartCoroutine(insertUser());
                 yield return new WaitForSeconds(0.2f);
-                StartCoroutine(LoadCoroutine2());
+                StartCoroutine(LoadUserRank());
                 yield return new WaitForSeconds(0.2f);
-                StartCoroutine(LoadCoroutine());
+                StartCoroutine(LoadRanking());
             }
 
 
@@ -208,7 +208,7 @@ public class Ranking : MonoBehaviour
         }
     }
 
-    IEnumerator LoadCoroutine2()
+    IEnumerator LoadUserRank()
     {
 
         saveClass.gamesaver.LoadGameData();
@@ -281,7 +281,7 @@ public class Ranking : MonoBehaviour
     }
 
 
-    IEnumerator LoadCoroutine()
+    IEnumerator LoadRanking()
     {
         string[] rands = new string[51];
         for (int k = 0;k < 51;k++)
@@ -618,233 +618,233 @@ public class Ranking : MonoBehaviour
 
 
             saveClass.gamesaver.LoadGameData();
-            int tt = -1;
+            int index = -1;
 
-            for (int vt = 0;vt < jsonvale.Count;vt ++)
+            for (int i = 0;i < jsonvale.Count;i ++)
             {
-                if ((jsonvale[vt]["userName"] + "").Equals(saveClass.gamesaver.user)
-                  && (jsonvale[vt]["randomCode"] + "").Equals(saveClass.gamesaver.id))
+                if ((jsonvale[i]["userName"] + "").Equals(saveClass.gamesaver.user)
+                  && (jsonvale[i]["randomCode"] + "").Equals(saveClass.gamesaver.id))
                 {
-                    tt = vt;
+                    index = i;
                     break;
                 }
             }
 
-            if (tt == -1)
+            if (index == -1)
             {
                 yield break;
             }
 
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 1)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 1)
             {
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 2)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 2)
             {
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 3)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 3)
             {
             }
 			
 			
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 4)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 4)
             {
                 imgGreen1.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 5)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 5)
             {
                 imgGreen2.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 6)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 6)
             {
                 imgGreen3.SetActive(true);;
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 7)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 7)
             {
                 imgGreen4.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 8)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 8)
             {
                 imgGreen5.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 9)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 9)
             {
                 imgGreen6.SetActive(true);
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 10)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 10)
             {
                 imgGreen7.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 11)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 11)
             {
                 imgGreen8.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 12)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 12)
             {
                 imgGreen9.SetActive(true);
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 13)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 13)
             {
                 imgGreen10.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 14)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 14)
             {
                 imgGreen11.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 15)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 15)
             {
                 imgGreen12.SetActive(true);
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 16)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 16)
             {
                 imgGreen13.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 17)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 17)
             {
                 imgGreen14.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 18)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 18)
             {
                 imgGreen15.SetActive(true);
             }
 
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 19)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 19)
             {
                 imgGreen16.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 20)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 20)
             {
                 imgGreen17.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 21)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 21)
             {
                 imgGreen18.SetActive(true);
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 22)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 22)
             {
                 imgGreen19.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 23)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 23)
             {
                 imgGreen20.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 24)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 24)
             {
                 imgGreen21.SetActive(true);
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 25)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 25)
             {
                 imgGreen22.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 26)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 26)
             {
                 imgGreen23.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 27)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 27)
             {
                 imgGreen24.SetActive(true);
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 28)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 28)
             {
                 imgGreen25.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 29)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 29)
             {
                 imgGreen26.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 30)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 30)
             {
                 imgGreen27.SetActive(true);
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 31)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 31)
             {
                 imgGreen28.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 32)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 32)
             {
                 imgGreen29.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 33)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 33)
             {
                 imgGreen30.SetActive(true);
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 34)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 34)
             {
                 imgGreen31.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 35)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 35)
             {
                 imgGreen32.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 36)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 36)
             {
                 imgGreen33.SetActive(true);
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 37)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 37)
             {
                 imgGreen34.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 38)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 38)
             {
                 imgGreen35.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 39)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 39)
             {
                 imgGreen36.SetActive(true);
             }
 
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 40)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 40)
             {
                 imgGreen37.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 41)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 41)
             {
                 imgGreen38.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 42)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 42)
             {
                 imgGreen39.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 43)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 43)
             {
                 imgGreen40.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 44)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 44)
             {
                 imgGreen41.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 45)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 45)
             {
                 imgGreen42.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 46)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 46)
             {
                 imgGreen43.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 47)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 47)
             {
                 imgGreen44.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 48)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 48)
             {
                 imgGreen45.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 49)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 49)
             {
                 imgGreen46.SetActive(true);
             }
-            if (int.Parse((jsonvale[tt]["id"] + "")) == 50)
+            if (int.Parse((jsonvale[index]["id"] + "")) == 50)
             {
                 imgGreen47.SetActive(true);
             }

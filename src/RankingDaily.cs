@@ -467,17 +467,17 @@ public class RankingDaily : MonoBehaviour
 			{
 				yield return StartCoroutine(UpdateUser());
 				yield return new WaitForSeconds(0.2f);
-				StartCoroutine(LoadCoroutine2());
+				StartCoroutine(LoadUserRank());
 				yield return new WaitForSeconds(0.2f);
-				StartCoroutine(LoadCoroutine());
+				StartCoroutine(LoadRanking());
 			}
 			else
 			{
 				yield return StartCoroutine(insertUser());
 				yield return new WaitForSeconds(0.2f);
-				StartCoroutine(LoadCoroutine2());
+				StartCoroutine(LoadUserRank());
 				yield return new WaitForSeconds(0.2f);
-				StartCoroutine(LoadCoroutine());
+				StartCoroutine(LoadRanking());
 			}
 		}
 		else
@@ -487,7 +487,7 @@ public class RankingDaily : MonoBehaviour
 		}
 	}
 
-	private IEnumerator LoadCoroutine2()
+	private IEnumerator LoadUserRank()
 	{
 		WWWForm form = new WWWForm();
 		form.AddField("user", saveClass.gamesaver.user);
@@ -538,7 +538,7 @@ public class RankingDaily : MonoBehaviour
 		print(www.text);
 	}
 
-	private IEnumerator LoadCoroutine()
+	private IEnumerator LoadRanking()
 	{
 		string[] rands = new string[51];
 		for (int i = 0; i < 51; i++)

@@ -409,17 +409,17 @@ public class RankingWeekly : MonoBehaviour {
 			if(www.text.Equals("YES")){
 				yield return StartCoroutine (UpdateUser());
 				yield return new WaitForSeconds (0.2f);
-				StartCoroutine (LoadCoroutine2());
+				StartCoroutine (LoadUserRank());
 				yield return new WaitForSeconds (0.2f);
-				StartCoroutine(LoadCoroutine());
+				StartCoroutine(LoadRanking());
 			}else{
 
 				
 				yield return StartCoroutine(insertUser());
 				yield return new WaitForSeconds (0.2f);
-				StartCoroutine (LoadCoroutine2());
+				StartCoroutine (LoadUserRank());
 				yield return new WaitForSeconds (0.2f);
-				StartCoroutine(LoadCoroutine());
+				StartCoroutine(LoadRanking());
 			}
 			
 		
@@ -432,7 +432,7 @@ public class RankingWeekly : MonoBehaviour {
 	
 	
 	//Load Score Player
-	IEnumerator  LoadCoroutine2() {
+	IEnumerator  LoadUserRank() {
 		
 		WWWForm form = new WWWForm();
 		form.AddField("user",saveClass.gamesaver.user);
@@ -502,7 +502,7 @@ public class RankingWeekly : MonoBehaviour {
 	
 	
 	//Load Rank
-	IEnumerator LoadCoroutine(){
+	IEnumerator LoadRanking(){
 
 		string[] rands = new string[51];
 		
