@@ -298,39 +298,39 @@ public class FreeChestCoin : MonoBehaviour {
 
 		countOfCoin[0] = 40;
 		
-		int rndm = Mathf.FloorToInt(UnityEngine.Random.Range(50 , 71));
+		int rndm = UnityEngine.Random.Range(50 , 71);
 		countOfCoin[1] = rndm;
 		saveClass.gamesaver.countOfCoinFreeChest1 = rndm;
 
-		rndm = Mathf.FloorToInt(UnityEngine.Random.Range(30 , 51));
+		rndm = UnityEngine.Random.Range(30 , 51);
 		countOfCoin[2] = rndm;
 		saveClass.gamesaver.countOfCoinFreeChest2 = rndm;
 
-		rndm = Mathf.FloorToInt(UnityEngine.Random.Range(50 , 71));
+		rndm = UnityEngine.Random.Range(50 , 71);
 		countOfCoin[3] = rndm;
 		saveClass.gamesaver.countOfCoinFreeChest3 = rndm;
 
-		rndm = Mathf.FloorToInt(UnityEngine.Random.Range(30 , 51));
+		rndm = UnityEngine.Random.Range(30 , 51);
 		countOfCoin[4] = rndm;
 		saveClass.gamesaver.countOfCoinFreeChest4 = rndm;
 
-		rndm = Mathf.FloorToInt(UnityEngine.Random.Range(70 , 101));
+		rndm = UnityEngine.Random.Range(70 , 101);
 		countOfCoin[5] = rndm;
 		saveClass.gamesaver.countOfCoinFreeChest5 = rndm;
 
-		rndm = Mathf.FloorToInt(UnityEngine.Random.Range(50 , 71));
+		rndm = UnityEngine.Random.Range(50 , 71);
 		countOfCoin[6] = rndm;
 		saveClass.gamesaver.countOfCoinFreeChest6 = rndm;
 
-		rndm = Mathf.FloorToInt(UnityEngine.Random.Range(30 , 51));
+		rndm = UnityEngine.Random.Range(30 , 51);
 		countOfCoin[7] = rndm;
 		saveClass.gamesaver.countOfCoinFreeChest7 = rndm;
 
-		rndm = Mathf.FloorToInt(UnityEngine.Random.Range(70 , 101));
+		rndm = UnityEngine.Random.Range(70 , 101);
 		countOfCoin[8] = rndm;
 		saveClass.gamesaver.countOfCoinFreeChest8 = rndm;
 
-		rndm = Mathf.FloorToInt(UnityEngine.Random.Range(50 , 71));
+		rndm = UnityEngine.Random.Range(50 , 71);
 		countOfCoin[9] = rndm;
 		saveClass.gamesaver.countOfCoinFreeChest9 = rndm;
 

@@ -1702,7 +1702,7 @@ public class Grid : MonoBehaviour
             { gOAnswerThird3 [0], gOAnswerThird3 [1], gOAnswerThird3 [2], gOAnswerThird3 [3], gOAnswerThird3 [4], gOAnswerThird3 [5], gOAnswerThird3 [6], gOAnswerThird3 [7], gOAnswerThird3 [8], gOAnswerThird3 [9] } };
 
         for (int i = 0; i < Tt.GetLength (0); i++) {
-            for (int j = 0; j < 10; j++) {
+            for (int j = 0; j < Tt.GetLength (1); j++) {
                 Tt [i, j].text = String.Empty;
             }
         }

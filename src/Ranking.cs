@@ -284,7 +284,7 @@ public class Ranking : MonoBehaviour
     IEnumerator LoadRanking()
     {
         string[] rands = new string[51];
-        for (int k = 0;k < 51;k++)
+        for (int k = 0;k < rands.Length;k++)
         {
             rands[k] = "";
         }

@@ -541,7 +541,7 @@ public class RankingDaily : MonoBehaviour
 	private IEnumerator LoadRanking()
 	{
 		string[] rands = new string[51];
-		for (int i = 0; i < 51; i++)
+		for (int i = 0; i < rands.Length; i++)
 		{
 			rands[i] = string.Empty;
 		}

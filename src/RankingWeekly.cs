@@ -506,7 +506,7 @@ public class RankingWeekly : MonoBehaviour {
 
 		string[] rands = new string[51];
 		
-		for(int i=0;i<51;i++){
+		for(int i=0;i<rands.Length;i++){
 			
 			rands[i]=string.Empty;
 		}

@@ -51,9 +51,9 @@ public class StoreText : MonoBehaviour {
 	IEnumerator ReadFromServer()
 	{
 		
-		WWW myPHP = new WWW("https://www.google.com/");
+		WWW www = new WWW("https://www.google.com/");
 		yield return new WaitForSeconds(1);
-		if (myPHP.isDone)
+		if (www.isDone)
 		{
 			saveClass.gamesaver.LoadGameData();
 			

@@ -52,7 +52,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static int Abs(int value) => Math.Abs(value);
-        public static int FloorToInt(float f) => (int)Math.Floor(f);
     }
 
     public static class Random
