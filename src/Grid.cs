@@ -783,18 +783,18 @@ public class Grid : MonoBehaviour
     IEnumerator LoadWordData ()
     {
 
-        string filePath0 = Path.Combine (Application.persistentDataPath, "Omomi.txt");
-        string result0 = null;
+        string filePath = Path.Combine (Application.persistentDataPath, "Omomi.txt");
+        string result = null;
 
-        if (filePath0.Contains ("://")) {
-            WWW www = new WWW (filePath0);
+        if (filePath.Contains ("://")) {
+            WWW www = new WWW (filePath);
             yield return www;
-            result0 = www.text;
+            result = www.text;
         } else
-            result0 = File.ReadAllText (filePath0);
+            result = File.ReadAllText (filePath);
         // The level data exists only after this coroutine reaches this line. Until then
         // wordSources is empty, and BuildGrid or BuildSuffledIndexes would fail on it.
-        spliter (result0.Trim ());
+        spliter (result.Trim ());
 
 
     }
