@@ -224,10 +224,10 @@ public class Ranking : MonoBehaviour
 
         if (_www.error == null)
         {
-            JsonData jsonvale1 = JsonMapper.ToObject(_www.text);
-            if (jsonvale1.Count > 0)
+            JsonData jsonvale = JsonMapper.ToObject(_www.text);
+            if (jsonvale.Count > 0)
             {
-                Rank11.text = Fa.faConvert(saveClass.gamesaver.user) + "."+ jsonvale1[0]["id"];
+                Rank11.text = Fa.faConvert(saveClass.gamesaver.user) + "."+ jsonvale[0]["id"];
                 score11.text = saveClass.gamesaver.ScoreCount + "";
             }
 

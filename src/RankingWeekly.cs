@@ -438,16 +438,16 @@ public class RankingWeekly : MonoBehaviour {
 		form.AddField("user",saveClass.gamesaver.user);
 		form.AddField("rand",saveClass.gamesaver.id);
 		
-		WWW www2 = new WWW("http://203.0.113.10/moshtary/PorsoonPorsoon/Ranking/ranking_user_Weekly.php",form);
+		WWW www = new WWW("http://203.0.113.10/moshtary/PorsoonPorsoon/Ranking/ranking_user_Weekly.php",form);
 		
-		yield return www2;
+		yield return www;
 		
-		print("json ranking user "+www2.text);
+		print("json ranking user "+www.text);
 		
-		if (www2.error == null)
+		if (www.error == null)
 		{
 			
-			JsonData jasonObject =  JsonMapper.ToObject(www2.text);
+			JsonData jasonObject =  JsonMapper.ToObject(www.text);
 			
 			if(jasonObject.Count>0){
 				Rank11.text = (saveClass.gamesaver.user).faConvert()+"."+jasonObject[0]["id"];
