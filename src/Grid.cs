@@ -2113,7 +2113,7 @@ public class Grid : MonoBehaviour
 
                         txtSarnakhThird3.text = String.Empty;
                     } else {
-                        Debug.Log (String.Format ("HelpNumber: {0} , TextHelpNumber:{1}", HelpNumber, TextHelpNumber.Length.ToString ()));
+                        Debug.Log (String.Format ("HelpNumber: {0} , TextHelpNumber:{1}", HelpNumber, TextHelpNumber.Length));
 
                         // HelpNumber walks the words in order, and a word already marked as shown
                         // is skipped by a recursive call. Once HelpNumber reaches the word count,
